@@ -1,0 +1,46 @@
+using UnityEngine;
+
+/// <summary>
+/// Shows the frame rate averaged over every half second of unscaled time on a tk2dTextMesh on the
+/// same object.
+/// </summary>
+public class FramesPerSecond : MonoBehaviour
+{
+	private float updateInterval = 0.5f;
+
+	private float accum;
+
+	private float frames;
+
+	private float timeleft;
+
+	private tk2dTextMesh textMesh;
+
+	public FramesPerSecond()
+	{
+	}
+
+	private void Start()
+	{
+		this.textMesh = base.GetComponent<tk2dTextMesh>();
+		this.timeleft = this.updateInterval;
+	}
+
+	private void Update()
+	{
+		this.timeleft -= Time.deltaTime;
+		// Multiplying by timeScale keeps the figure at the real rate while the game is slowed; at
+		// timeScale 0 it reads 0.
+		this.accum += Time.timeScale / Time.deltaTime;
+		this.frames += 1f;
+		if ((double)this.timeleft <= 0.0)
+		{
+			// Example: 30 frames with summed rates 1800 gives "60.00".
+			this.textMesh.text = string.Empty + (this.accum / this.frames).ToString("f2");
+			this.textMesh.Commit();
+			this.timeleft = this.updateInterval;
+			this.accum = 0f;
+			this.frames = 0f;
+		}
+	}
+}
