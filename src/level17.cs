@@ -181,7 +181,7 @@ public class level17 : MonoBehaviour
 		arrayWaves[ 1 ].DIFFICULTY_COUNT_COEFFICIENT_POW = 2.65f;
 		arrayWaves[ 1 ].DIFFICULTY_INTERVAL_COEFFICIENT_POW = 2.1f;
 		arrayWaves[ 1 ].START_COUNT = 30;
-		arrayWaves[ 1 ].START_INTERVAL = 3f;
+		arrayWaves[ 1 ].START_INTERVAL = 3;
 	
 		arrayWaves[ 1 ].WAVES = new string[] {
 			"1(1),2(1),3(1)",
@@ -214,7 +214,7 @@ public class level17 : MonoBehaviour
 		arrayWaves[ 2 ].DIFFICULTY_COUNT_COEFFICIENT_POW = 2.65f;
 		arrayWaves[ 2 ].DIFFICULTY_INTERVAL_COEFFICIENT_POW = 2.1f;
 		arrayWaves[ 2 ].START_COUNT = 30;
-		arrayWaves[ 2 ].START_INTERVAL = 8f;
+		arrayWaves[ 2 ].START_INTERVAL = 8;
 				
 		arrayWaves[ 2 ].WAVES = new string[] {
 			"2,3,4(1)",
