@@ -40,6 +40,8 @@ public static partial class Scenes
 		Host.RegisterScene("LanguageScene", LanguageScene);
 		Host.RegisterScene("SplashScene", SplashScene);
 		Host.RegisterScene("MenuScene", MenuScene);
+		RegisterMaps();
+		RegisterLevels();
 	}
 
 	// ------------------------------------------------------------------ scenes
