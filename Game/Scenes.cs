@@ -32,6 +32,7 @@ public static partial class Scenes
 		{
 			GameObject language = Asset("LanguageData_" + Languages[i]);
 			Fill(language.AddComponent<MenuSceneLanguage>(), i);
+			Fill(language.AddComponent<LevelSceneLanguage>(), i);
 			Fill(language.AddComponent<GameSceneLanguage>(), i);
 			Fill(language.AddComponent<LoadSceneLanguage>(), i);
 			languagePrefabs[i] = language;
@@ -75,9 +76,7 @@ public static partial class Scenes
 
 	static void MenuScene()
 	{
-		Camera camera = MainCamera(2);
-		camera.GetComponents<AudioSource>()[1].loop = true;
-		camera.GetComponents<AudioSource>()[1].clip = Resources.Load("Music/menu") as AudioClip;
+		MenuCamera();
 		MenuScene scene = Obj("MenuScene").AddComponent<MenuScene>();
 		scene.FadeCameraPrefab = fadePrefab;
 		scene.DataManagerPrefab = dataManagerPrefab;
@@ -140,6 +139,14 @@ public static partial class Scenes
 		Camera camera = go.AddComponent<Camera>();
 		for (int i = 0; i < audioSources; i++) go.AddComponent<AudioSource>();
 		return camera;
+	}
+
+	/// <summary>The main camera with the menu music looping on its second audio source.</summary>
+	static void MenuCamera()
+	{
+		AudioSource music = MainCamera(2).GetComponents<AudioSource>()[1];
+		music.loop = true;
+		music.clip = Resources.Load("Music/menu") as AudioClip;
 	}
 
 	/// <summary>A label object for every text mesh field the script leaves empty, named after the field.</summary>

@@ -60,8 +60,18 @@ public class DataManager : MonoBehaviour
     private const string STR_levelAwardSurvival = "lvlsrvAw";
     private const string STR_gameTimeSurvival = "lvlsrvgTm";
 
+    private const string STR_Points = "pnts";
+    private const string STR_RuneTypeRocketLauncher = "rnRL";
+    private const string STR_RuneTypeFlameThrower = "rnFT";
+    private const string STR_RuneTypeHowitzer = "rnHw";
+    private const string STR_RuneTypeLighnting = "rnLn";
+    private const string STR_RuneTypeMachineGun = "rnMG";
+    private const string STR_RuneTypeNitrogen = "rnNt";
+    private const string STR_RuneTypeLazer = "rnLz";
+
     private const int DEFAULT_POINTS = 10;
     private const int DEFAULT_STARS = 0;
+    private const int MAX_COUNT_TOWER_UPGRADE = 3;
 
     //############################################################################ 
     // CONFIG 
@@ -500,6 +510,7 @@ public class DataManager : MonoBehaviour
         GFX_LeavesParticle = true;
         GFX_ExplosionSprites = true;
         GFX_ExplosionParticle = true;
+        Points = DEFAULT_POINTS;
 
         gameTimeEasy = new int[MAX_COUNT_LEVELS_IN_GAME];
         gameTimeMedium = new int[MAX_COUNT_LEVELS_IN_GAME];
@@ -527,6 +538,14 @@ public class DataManager : MonoBehaviour
         gameTimeSurvival = new int[MAX_COUNT_LEVELS_IN_GAME][];
 
         maxLevelSurvival = new int[MAX_COUNT_LEVELS_IN_GAME];
+
+        RuneTypeRocketLauncher = new int[MAX_COUNT_TOWER_UPGRADE];
+        RuneTypeFlameThrower = new int[MAX_COUNT_TOWER_UPGRADE];
+        RuneTypeHowitzer = new int[MAX_COUNT_TOWER_UPGRADE];
+        RuneTypeLighnting = new int[MAX_COUNT_TOWER_UPGRADE];
+        RuneTypeMachineGun = new int[MAX_COUNT_TOWER_UPGRADE];
+        RuneTypeNitrogen = new int[MAX_COUNT_TOWER_UPGRADE];
+        RuneTypeLazer = new int[MAX_COUNT_TOWER_UPGRADE];
 
         for (int i = 0; i < MAX_COUNT_LEVELS_IN_GAME; i++)
         {
@@ -730,6 +749,18 @@ public class DataManager : MonoBehaviour
         else { GFX_ExplosionParticle = false; }
         //GFX
 
+        Points = PlayerPrefs.GetInt(STR_Points, DEFAULT_POINTS);
+        for (int i = 0; i < MAX_COUNT_TOWER_UPGRADE; i++)
+        {
+            RuneTypeRocketLauncher[i] = PlayerPrefs.GetInt(STR_RuneTypeRocketLauncher + i.ToString(), 0);
+            RuneTypeFlameThrower[i] = PlayerPrefs.GetInt(STR_RuneTypeFlameThrower + i.ToString(), 0);
+            RuneTypeHowitzer[i] = PlayerPrefs.GetInt(STR_RuneTypeHowitzer + i.ToString(), 0);
+            RuneTypeLighnting[i] = PlayerPrefs.GetInt(STR_RuneTypeLighnting + i.ToString(), 0);
+            RuneTypeMachineGun[i] = PlayerPrefs.GetInt(STR_RuneTypeMachineGun + i.ToString(), 0);
+            RuneTypeNitrogen[i] = PlayerPrefs.GetInt(STR_RuneTypeNitrogen + i.ToString(), 0);
+            RuneTypeLazer[i] = PlayerPrefs.GetInt(STR_RuneTypeLazer + i.ToString(), 0);
+        }
+
         for (int i = 0; i < MAX_COUNT_LEVELS_IN_GAME; i++)
         {
             // Per-level keys add the 0-based index to the prefix. Example: level 1 state is
@@ -816,6 +847,18 @@ public class DataManager : MonoBehaviour
         if (GFX_ExplosionParticle) { PlayerPrefs.SetInt(STR_GFX_ExplosionParticle, 1); }
         else { PlayerPrefs.SetInt(STR_GFX_ExplosionParticle, 0); }
         //GFX
+
+        PlayerPrefs.SetInt(STR_Points, Points);
+        for (int i = 0; i < MAX_COUNT_TOWER_UPGRADE; i++)
+        {
+            PlayerPrefs.SetInt(STR_RuneTypeRocketLauncher + i.ToString(), RuneTypeRocketLauncher[i]);
+            PlayerPrefs.SetInt(STR_RuneTypeFlameThrower + i.ToString(), RuneTypeFlameThrower[i]);
+            PlayerPrefs.SetInt(STR_RuneTypeHowitzer + i.ToString(), RuneTypeHowitzer[i]);
+            PlayerPrefs.SetInt(STR_RuneTypeLighnting + i.ToString(), RuneTypeLighnting[i]);
+            PlayerPrefs.SetInt(STR_RuneTypeMachineGun + i.ToString(), RuneTypeMachineGun[i]);
+            PlayerPrefs.SetInt(STR_RuneTypeNitrogen + i.ToString(), RuneTypeNitrogen[i]);
+            PlayerPrefs.SetInt(STR_RuneTypeLazer + i.ToString(), RuneTypeLazer[i]);
+        }
 
         for (int i = 0; i < MAX_COUNT_LEVELS_IN_GAME; i++)
         {

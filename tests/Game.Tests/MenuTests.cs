@@ -132,7 +132,7 @@ public class MenuTests : GameTest
 		Run("click Button_StartGame", "wait 1");
 		Assert.True(GameObject.Find("MenuScene").transform.localPosition.y <= -18f);
 		Run("wait 1");
-		Assert.Contains("LevelScene", log.ToString().Substring(log.ToString().LastIndexOf("[scene] MenuScene")));
+		Assert.Equal("LevelScene", Host.LoadedScene);
 	}
 
 	[Fact]
