@@ -20,7 +20,7 @@ namespace UnityEngine
 		static readonly List<MonoBehaviour> awakeQueue = new List<MonoBehaviour>();
 		static readonly List<KeyValuePair<Object, float>> destroyQueue = new List<KeyValuePair<Object, float>>();
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
-		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+		static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
 		static readonly List<KeyValuePair<float, Action>> posted = new List<KeyValuePair<float, Action>>();
 		static Phase phase = Phase.Outside;
 		static bool building;
@@ -48,6 +48,7 @@ namespace UnityEngine
 		{
 			objects.Clear(); coroutines.Clear(); awakeQueue.Clear(); destroyQueue.Clear();
 			scenes.Clear(); posted.Clear(); inputQueue.Clear(); Errors.Clear();
+			changed = true;
 			input = new InputState();
 			phase = Phase.Outside; building = false; pendingScene = null;
 			frameCount = 0; fixedSteps = 0; fixedAccumulator = 0f;
@@ -62,12 +63,12 @@ namespace UnityEngine
 
 		public static void LoadScene(string name)
 		{
+			Action build;
+			if (!scenes.TryGetValue(name, out build)) { Log("Level '" + name + "' couldn't be loaded."); return; }
 			foreach (GameObject go in objects.ToList())
 				if (!go.destroyed && !go.isAsset && !go.transform.root.gameObject.dontDestroy && go.transform.parent == null)
 					DestroyNow(go);
 			Sweep();
-			Action build;
-			if (!scenes.TryGetValue(name, out build)) { Log("Level '" + name + "' couldn't be loaded."); return; }
 			LoadedScene = name;
 			Log("[scene] " + name);
 			building = true;
@@ -106,7 +107,8 @@ namespace UnityEngine
 			Time.frameDelta = dt;
 
 			phase = Phase.Start;
-			foreach (MonoBehaviour mb in Behaviours())
+			Behaviours();
+			foreach (MonoBehaviour mb in loopLists[3])
 				if (!mb.started && Live(mb)) { mb.started = true; Call(mb, "Start"); }
 
 			phase = Phase.Fixed;
@@ -116,15 +118,15 @@ namespace UnityEngine
 				fixedAccumulator -= Time.fixedDeltaTime;
 				fixedSteps++;
 				Time.inFixed = true;
-				foreach (MonoBehaviour mb in Behaviours())
-					if (mb.started && Live(mb)) Call(mb, "FixedUpdate");
+				foreach (MonoBehaviour mb in loopLists[0])
+					if (mb.started && Live(mb)) Call(mb, 0);
 				Resume(c => c.wait is WaitForFixedUpdate && c.due <= fixedSteps);
 				Time.inFixed = false;
 			}
 
 			phase = Phase.Update;
-			foreach (MonoBehaviour mb in Behaviours())
-				if (mb.started && Live(mb)) Call(mb, "Update");
+			foreach (MonoBehaviour mb in loopLists[1])
+				if (mb.started && Live(mb)) Call(mb, 1);
 			Resume(c => (c.wait == null && c.waitingFor == null && c.due <= frameCount)
 				|| (c.wait is WaitForSeconds && Time.time >= c.dueTime)
 				|| (c.waitingFor != null && c.waitingFor.done));
@@ -135,8 +137,8 @@ namespace UnityEngine
 			}
 
 			phase = Phase.Late;
-			foreach (MonoBehaviour mb in Behaviours())
-				if (mb.started && Live(mb)) Call(mb, "LateUpdate");
+			foreach (MonoBehaviour mb in loopLists[2])
+				if (mb.started && Live(mb)) Call(mb, 2);
 
 			phase = Phase.End;
 			Resume(c => c.wait is WaitForEndOfFrame && c.due <= frameCount);
@@ -157,33 +159,80 @@ namespace UnityEngine
 
 		static bool Live(MonoBehaviour mb) { return !mb.destroyed && mb.enabled && mb.awoken && mb.gameObject.activeInHierarchy; }
 
-		static List<MonoBehaviour> Behaviours()
+		static readonly string[] loopMethods = { "FixedUpdate", "Update", "LateUpdate" };
+		static readonly List<MonoBehaviour>[] loopLists = { new List<MonoBehaviour>(), new List<MonoBehaviour>(), new List<MonoBehaviour>(), new List<MonoBehaviour>() };
+		static bool changed = true;
+
+		/// <summary>
+		/// The scene's behaviours having FixedUpdate, Update or LateUpdate (lists 0 to 2), and all of
+		/// them (list 3), in object and component order; rebuilt when the scene changed.
+		/// </summary>
+		static void Behaviours()
 		{
-			List<MonoBehaviour> list = new List<MonoBehaviour>();
+			if (!changed) return;
+			changed = false;
+			foreach (List<MonoBehaviour> list in loopLists) list.Clear();
 			foreach (GameObject go in objects)
 				if (!go.destroyed && !go.isAsset)
 					foreach (Component c in go.components)
-						if (c is MonoBehaviour mb) list.Add(mb);
-			return list;
+						if (c is MonoBehaviour mb)
+						{
+							Bind(mb);
+							for (int i = 0; i < loopMethods.Length; i++)
+								if (mb.loop[i] != null) loopLists[i].Add(mb);
+							loopLists[3].Add(mb);
+						}
+		}
+
+		static void Bind(MonoBehaviour mb)
+		{
+			if (mb.loop != null) return;
+			mb.loop = new Action[loopMethods.Length];
+			for (int i = 0; i < loopMethods.Length; i++)
+			{
+				MethodInfo m = FindMethod(mb.GetType(), loopMethods[i], 0);
+				if (m != null && m.ReturnType == typeof(void) && m.GetParameters().Length == 0)
+					mb.loop[i] = (Action)Delegate.CreateDelegate(typeof(Action), mb, m);
+				else if (m != null)
+					mb.loop[i] = () => Call(mb, m.Name);
+			}
+		}
+
+		/// <summary>Calls the behaviour's FixedUpdate (0), Update (1) or LateUpdate (2).</summary>
+		static void Call(MonoBehaviour mb, int which)
+		{
+			try { mb.loop[which](); }
+			catch (Exception e) { Error(e); }
 		}
 
 		internal static IEnumerable<GameObject> SceneObjects()
 		{
-			foreach (GameObject go in objects.ToList())
-				if (!go.destroyed && !go.isAsset) yield return go;
+			for (int i = 0; i < objects.Count; i++)
+				if (!objects[i].destroyed && !objects[i].isAsset) yield return objects[i];
 		}
 
 		static void Sweep() { objects.RemoveAll(go => go.destroyed); coroutines.RemoveAll(c => c.done); }
 
 		// ------------------------------------------------------------------ objects
 
-		internal static void Register(GameObject go) { objects.Add(go); }
+		internal static void Register(GameObject go)
+		{
+			objects.Add(go);
+			changed = true;
+		}
 
 		/// <summary>Marks an object as an asset (a prefab): never in the scene, only cloned.</summary>
-		public static GameObject MakeAsset(GameObject go) { go.asset = true; return go; }
+		public static GameObject MakeAsset(GameObject go)
+		{
+			go.asset = true;
+			go.RefreshAsset();
+			changed = true;
+			return go;
+		}
 
 		internal static void Added(Component c)
 		{
+			changed = true;
 			MonoBehaviour mb = c as MonoBehaviour;
 			if (mb == null || c.gameObject.isAsset) return;
 			if (building) awakeQueue.Add(mb);
@@ -205,7 +254,11 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void ParentChanged(GameObject go) { ActiveChanged(go); }
+		internal static void ParentChanged(GameObject go)
+		{
+			changed = true;
+			ActiveChanged(go);
+		}
 
 		static void Awake(MonoBehaviour mb)
 		{
@@ -223,6 +276,7 @@ namespace UnityEngine
 		static void DestroyNow(Object obj)
 		{
 			if (obj.destroyed) return;
+			changed = true;
 			GameObject go = obj as GameObject;
 			if (go != null)
 			{
@@ -332,7 +386,7 @@ namespace UnityEngine
 
 		internal static MethodInfo FindMethod(Type type, string name, int maxParams)
 		{
-			string key = type.FullName + "." + name + "/" + maxParams;
+			var key = (type, name, maxParams);
 			MethodInfo m;
 			if (methods.TryGetValue(key, out m)) return m;
 			for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
@@ -349,11 +403,12 @@ namespace UnityEngine
 		{
 			MethodInfo m = FindMethod(mb.GetType(), name, 0);
 			if (m == null) return;
-			Guard(() =>
+			try
 			{
 				object r = m.Invoke(mb, null);
 				if (r is IEnumerator e) StartCoroutine(mb, e);
-			});
+			}
+			catch (TargetInvocationException e) { Error(e.InnerException ?? e); }
 		}
 
 		static void Guard(Action action)
@@ -431,8 +486,10 @@ namespace UnityEngine
 
 		static void Resume(Func<Coroutine, bool> ready)
 		{
-			foreach (Coroutine co in coroutines.ToList())
+			int count = coroutines.Count;
+			for (int i = 0; i < count; i++)
 			{
+				Coroutine co = coroutines[i];
 				if (co.done) continue;
 				if (co.owner.destroyed || !co.owner.gameObject.activeInHierarchy) { co.done = true; continue; }
 				if (ready(co)) Step(co);
@@ -486,6 +543,15 @@ namespace UnityEngine
 				touches[i] = new Touch { fingerId = i, phase = TouchPhase.Began, position = new Vector2(Screen.width / 2, Screen.height / 2) };
 			inputQueue.Enqueue(new InputState { touches = touches });
 			RunFrames(2);
+		}
+
+		/// <summary>Every component of that type on an active scene object.</summary>
+		public static List<T> Find<T>() where T : class
+		{
+			List<T> list = new List<T>();
+			foreach (GameObject go in SceneObjects())
+				if (go.activeInHierarchy) list.AddRange(go.GetComponents<T>());
+			return list;
 		}
 
 		/// <summary>Every active text label, in scene order.</summary>

@@ -76,14 +76,15 @@ namespace UnityEngine
 			}
 		}
 
-		internal bool isAsset
+		internal bool inAsset;
+		internal bool isAsset { get { return inAsset; } }
+
+		/// <summary>An object is an asset when it or a parent was marked as one.</summary>
+		internal void RefreshAsset()
 		{
-			get
-			{
-				for (Transform t = transform; t != null; t = t.parent)
-					if (t.gameObject.asset) return true;
-				return false;
-			}
+			Transform p = transform.parent;
+			inAsset = asset || (p != null && p.gameObject.inAsset);
+			foreach (Transform child in transform.children) child.gameObject.RefreshAsset();
 		}
 
 		internal Component AddInternal(Component c)
@@ -216,6 +217,7 @@ namespace UnityEngine
 				parentTransform = value;
 				if (value != null) value.children.Add(this);
 				position = world;
+				gameObject.RefreshAsset();
 				Host.ParentChanged(gameObject);
 			}
 		}
@@ -248,6 +250,7 @@ namespace UnityEngine
 	{
 		internal bool awoken;
 		internal bool started;
+		internal Action[] loop;
 
 		public Coroutine StartCoroutine(string methodName)
 		{

@@ -76,9 +76,11 @@ public class MapTests : GameTest
 		PlayerPrefs.SetString("_medium_1PD_1", "match");
 		Run("click Button_Medium");
 		Assert.Equal(Color.white, Label("labelContinue").color);
-		Run("click Button_ContinueGame", "wait 1");
+		Run("click Button_ContinueGame");
+		PlayerPrefs.DeleteKey("_medium_1PD_1");
+		Run("wait 1");
 		Assert.True(Data.isSaveStateEnable);
-		Assert.Contains("Level 'LoadSceneEmpty' couldn't be loaded.", log.ToString());
+		Assert.Equal("Level1", Host.LoadedScene);
 	}
 
 	[Fact]
@@ -91,7 +93,8 @@ public class MapTests : GameTest
 		Assert.False(music.isPlaying);
 		Assert.Equal(Data.DifficultyEasy, PlayerPrefs.GetFloat("lDV", 0f));
 		Assert.False(Data.isSaveStateEnable || Data.isSurvivalMode);
-		Assert.Contains("Level 'LoadSceneEmpty' couldn't be loaded.", log.ToString());
+		Assert.Contains("[scene] LoadSceneEmpty", log.ToString());
+		Assert.Equal("Level1", Host.LoadedScene);
 	}
 
 	[Fact]
@@ -133,7 +136,7 @@ public class MapTests : GameTest
 
 		Run("click Button_PlayGame", "wait 1");
 		Assert.True(Data.isSurvivalMode);
-		Assert.Contains("Level 'LoadSceneEmpty' couldn't be loaded.", log.ToString());
+		Assert.Equal("Level1", Host.LoadedScene);
 	}
 
 	[Fact]
