@@ -245,6 +245,7 @@ public class DataManager : MonoBehaviour
          "","","","","","","","","","",
          "","","","","","","","","","",
          "","","","","","","","","","",
+         "",
     };
 
     private string[] Achivements_EASY =  {
@@ -381,7 +382,6 @@ public class DataManager : MonoBehaviour
                 });
                 break;
             case 3:
-                // The survival table holds 30 entries, so levelNumber must be 1..30 here.
                 Social.ReportScore(score, LeaderBoard_SURVIVAL[levelNumber - 1], (bool success) =>
                 {
                 });

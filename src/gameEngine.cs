@@ -143,6 +143,7 @@ public class gameEngine : MonoBehaviour
 	private RightPanel rightPanel;
 	private SettingPanel settingPanel;
 	private ProgressBar progressUpgrade;
+	private Dictionary<string, tk2dTextMesh> labels = new Dictionary<string, tk2dTextMesh>();
 	private Color labelColorSelected = new Color(1.0f, 1.0f, 1.0f);
 	private Color labelColorUnSelected = new Color(0.5f, 0.5f, 0.5f);
 
@@ -577,9 +578,11 @@ public class gameEngine : MonoBehaviour
 		} else {
 			rightPanel.Show();
 		}
+		updateLabels();
 	}
 
 	void upgradeCompleteHandler(Tower tower) {
+		updateLabels();
 		if (tower.UpgradeStage == 0) {
 			playVoice(language.VOICE_CONSTRUCTION_COMPLETE);
 		} else {
@@ -588,6 +591,7 @@ public class gameEngine : MonoBehaviour
 	}
 
 	void ActivateComplete(Tower tower) {
+		updateLabels();
 	}
 
 	void ButtonClick_Upgrade() {
@@ -728,8 +732,6 @@ public class gameEngine : MonoBehaviour
 	#endregion
 
 	#region надписи
-	private Dictionary<string, tk2dTextMesh> labels = new Dictionary<string, tk2dTextMesh>();
-
 	tk2dTextMesh getLabel(string name) {
 		tk2dTextMesh label;
 		if (!labels.TryGetValue(name, out label)) {
