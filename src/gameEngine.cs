@@ -329,13 +329,18 @@ public class gameEngine : MonoBehaviour
 	}
 
 	void Update() {
-		if (!isInitEngine) {
-			return;
+		if (isInitEngine) {
+			updateLabels();
 		}
-		if (Input.GetMouseButtonUp(0) && !isPause && !isOptions && !isEndLevel) {
+	}
+
+	/// <summary>
+	/// Touches are taken after every Update, so a tower's own button has already had its say.
+	/// </summary>
+	void LateUpdate() {
+		if (isInitEngine && Input.GetMouseButtonUp(0) && !isPause && !isOptions && !isEndLevel) {
 			touchField(Input.mousePosition);
 		}
-		updateLabels();
 	}
 	#endregion
 
@@ -538,6 +543,7 @@ public class gameEngine : MonoBehaviour
 		} else if (getTowerAt(point, 0) == null) {
 			selectTower(null);
 		}
+		updateLabels();
 	}
 
 	bool isPanelTouch(Vector3 screenPoint) {
@@ -761,7 +767,8 @@ public class gameEngine : MonoBehaviour
 		int seconds = gameTime / TICKS_PER_SECOND;
 		setLabel("Label_Time", (seconds / 3600) + ":" + (seconds / 60 % 60).ToString("00") + ":" + (seconds % 60).ToString("00"));
 
-		string info = "";
+		// отсчёт до следующей волны, иначе очки
+		string info = language.csHIGH_SCORE + " " + scores;
 		if (!isFirstWave && !isStartNextWave && currentWave < levelData.countWaves) {
 			int next = (gameCounter + TICKS_PER_SECOND - 1) / TICKS_PER_SECOND;
 			info = next == 1 ? language.csNEXT_WAVE_1_SEC : language.csNEXT_WAVE_N_SEC + " " + next + " " + language.csSECONDS;
@@ -787,6 +794,10 @@ public class gameEngine : MonoBehaviour
 
 		Tower tower = getSelectedTower();
 		if (tower == null) {
+			// правая панель пуста, пока башня не выбрана
+			foreach (string name in new string[] { "labelTowerName", "labelTowerInfo", "labelUpgrade", "labelSale", "labelActivate", "labelNearest", "labelStrong", "labelWeak" }) {
+				setLabel(name, "");
+			}
 			return;
 		}
 		setLabel("labelTowerName", tower.UnitName);
@@ -838,17 +849,20 @@ public class gameEngine : MonoBehaviour
 			}
 			if (dataManager.isSurvivalMode) {
 				storeSurvivalResult(L, day - 1, award);
+				dataManager.SaveUserData();
 				dataManager.DM_SubmitScore(dataManager.currentlevel, 3, scores, gameTime, Health);
 			} else {
 				int diff = storeResult(L, award);
 				if (L + 1 < dataManager.CURRENT_COUNT_LEVELS_IN_GAME) {
 					dataManager.levelState[L + 1] = 1;
 				}
+				dataManager.SaveUserData();
 				dataManager.DM_SubmitScore(dataManager.currentlevel, diff, scores, gameTime, Health);
 				dataManager.DM_UnlockAchivements(dataManager.currentlevel, diff);
 			}
+		} else {
+			dataManager.SaveUserData();
 		}
-		dataManager.SaveUserData();
 
 		GameObject fadeObj = Instantiate(FadeCameraPrefab) as GameObject;
 		fadeObj.SendMessage("startFade", exitSceneName());
