@@ -36,7 +36,6 @@ namespace UnityEngine
 		public static bool QuitRequested { get; internal set; }
 		public static string LoadedScene { get; private set; }
 		public static string LastOpenedUrl { get; internal set; }
-		public static long FrameCount { get { return frameCount; } }
 		/// <summary>Unscaled seconds since the run began (frames / 60).</summary>
 		public static float RealTime { get { return frameCount / 60f; } }
 
@@ -323,7 +322,7 @@ namespace UnityEngine
 		static GameObject CloneTree(GameObject source, Transform parent, Dictionary<object, object> map)
 		{
 			GameObject go = new GameObject(source.name);
-			go.tag = source.tag; go.active = source.active; go.isStatic = source.isStatic; go.layer = source.layer;
+			go.tag = source.tag; go.active = source.active; go.isStatic = source.isStatic;
 			map[source] = go;
 			map[source.transform] = go.transform;
 			Transform t = go.transform;

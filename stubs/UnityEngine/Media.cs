@@ -34,13 +34,6 @@ namespace UnityEngine
 			float y = p.y + (position.y / Screen.height - 0.5f) * 2f * orthographicSize;
 			return new Ray(new Vector3(x, y, p.z), new Vector3(0, 0, 1));
 		}
-
-		public Vector3 WorldToScreenPoint(Vector3 position)
-		{
-			Vector3 p = transform.position;
-			return new Vector3(((position.x - p.x) / (2f * orthographicSize * aspect) + 0.5f) * Screen.width,
-				((position.y - p.y) / (2f * orthographicSize) + 0.5f) * Screen.height, position.z - p.z);
-		}
 	}
 
 	public class Collider : Component
@@ -120,11 +113,10 @@ namespace UnityEngine
 
 	public class LineRenderer : Renderer
 	{
-		public Vector3[] positions = new Vector3[2];
 		public void SetColors(Color start, Color end) { }
 		public void SetWidth(float start, float end) { }
-		public void SetVertexCount(int count) { Array.Resize(ref positions, count); }
-		public void SetPosition(int index, Vector3 position) { if (index < positions.Length) positions[index] = position; }
+		public void SetVertexCount(int count) { }
+		public void SetPosition(int index, Vector3 position) { }
 	}
 
 	/// <summary>Playing until Stop, or for startLifetime when it does not loop.</summary>

@@ -47,11 +47,9 @@ namespace UnityEngine
 		internal bool active = true;
 		internal bool dontDestroy;
 		internal bool asset;
-		internal bool inScene;
 
 		public string tag = "Untagged";
 		public bool isStatic;
-		public int layer;
 
 		public GameObject() : this("New Game Object") { }
 
@@ -223,8 +221,6 @@ namespace UnityEngine
 		}
 
 		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
-		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int index) { return children[index]; }
 
 		public Vector3 eulerAngles
 		{

@@ -38,7 +38,6 @@ public class tk2dAnimatedSprite : tk2dSprite
 	const float CLIP_TIME = 0.5f;
 
 	public AnimationCompleteDelegate animationCompleteDelegate;
-	public string clipName = "";
 	bool playing;
 	float clipTime;
 
@@ -46,7 +45,6 @@ public class tk2dAnimatedSprite : tk2dSprite
 
 	public void Play(string name)
 	{
-		clipName = name;
 		playing = true;
 		clipTime = 0f;
 	}
