@@ -219,6 +219,7 @@ public class UpgradeScene : MonoBehaviour {
 				TowerRocketLauncher_UpgradeType[0].spriteId = TowerRocketLauncher_UpgradeType[0].GetSpriteIdByName("tower2_icon_active");
 				dataManager.Points-=PriceTowerRocketLauncher[0];
 				dataManager.RuneTypeRocketLauncher[0] = 1;
+				dataManager.SaveUserData();
 			}
 		}
 	}

@@ -132,6 +132,8 @@ public class GameSceneTests : GameTest
 		Assert.Equal(1, PlayerPrefs.GetInt("lSt4", 0));
 		Data.DM_ShowLeaderboard(4, 0);
 		Assert.Contains("[leaderboard] LEADERBOARD_EASY_04: " + Data.levelScoreEasy[3], log.ToString());
+		Data.DM_ShowAchievements(4, 0);
+		Assert.Contains("ACHIEVEMENT_EASY_04 100%", log.ToString());
 		Run("click Button_Easy");
 		Assert.StartsWith("Score: " + Data.levelScoreEasy[3], Label("labelInfo04").text);
 	}

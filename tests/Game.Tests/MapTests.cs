@@ -153,7 +153,6 @@ public class MapTests : GameTest
 
 		Run("click Button_Back", "wait 1");
 		Assert.Equal("LevelScene", Host.LoadedScene);
-		Run("click Button_ExitGame", "wait 1");
 		Start();
 		Run("wait 6");
 		Assert.Equal(70, Data.Points);
