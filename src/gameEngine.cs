@@ -48,6 +48,9 @@ public class gameEngine : MonoBehaviour
 
 	// цены башен для кнопок, как в Tower.Init (по UnitType - 101)
 	static readonly int[] TOWER_PRICE = { 20, 50, 30, 60, 120, 200, 40, 380 };
+	static readonly string[] TOWER_LABELS = { "label_MachineGun", "label_RocketLauncher", "label_Nitrogen", "label_Lightning", "label_Flamethrower", "label_Howitzer", "label_Lazer", "label_Tornado" };
+	// надписи правой панели выбранной башни
+	static readonly string[] TOWER_PANEL_LABELS = { "labelTowerName", "labelTowerInfo", "labelUpgrade", "labelSale", "labelActivate", "labelNearest", "labelStrong", "labelWeak" };
 
 	// бомбардировщик
 	const int BOMBER_CHARGE_SECONDS = 60;
@@ -215,6 +218,11 @@ public class gameEngine : MonoBehaviour
 			restoreGameState();
 		}
 
+		// надписи меню настроек не меняются
+		setLabel("labelResumeGame", language.csLABEL_RESUME_GAME);
+		setLabel("labelRestartLevel", language.csLABEL_RESTART_LEVEL);
+		setLabel("labelExitGame", language.csLABEL_EXIT_GAME);
+		setLabel("labelExitGameSave", language.csLABEL_SAVE_GAME);
 		updateLabels();
 		isInitEngine = true;
 		StartCoroutine("CoroutineEngineFixedUpdate");
@@ -476,7 +484,7 @@ public class gameEngine : MonoBehaviour
 	/// The tower then builds itself; InitMount is called here because Tower's own Update can miss
 	/// the start of the construction.
 	/// </summary>
-	bool buildTower(int towerType, Vector2 point) {
+	void buildTower(int towerType, Vector2 point) {
 		Tower tower = createTower(towerType, point);
 		bool isFree = point.x >= 0 && point.y >= 0 && point.x <= FIELD_WIDTH && point.y <= FIELD_HEIGHT && Money >= tower.getPrice();
 		for (int r = 1; r < levelData.CountPathLevel && isFree; r++) {
@@ -495,7 +503,7 @@ public class gameEngine : MonoBehaviour
 		}
 		if (!isFree) {
 			Destroy(tower.gameObject);
-			return false;
+			return;
 		}
 		Money -= tower.getPrice();
 		tower.unitNumber = ++towerCounter;
@@ -504,7 +512,6 @@ public class gameEngine : MonoBehaviour
 		tower.isShowRadius = false;
 		tower.InitMount();
 		arrayTower.Add(tower);
-		return true;
 	}
 
 	Tower getTowerAt(Vector2 point, float radius) {
@@ -775,9 +782,8 @@ public class gameEngine : MonoBehaviour
 		}
 		setLabel("Label_Info", info);
 
-		string[] towerLabels = { "label_MachineGun", "label_RocketLauncher", "label_Nitrogen", "label_Lightning", "label_Flamethrower", "label_Howitzer", "label_Lazer", "label_Tornado" };
-		for (int i = 0; i < towerLabels.Length; i++) {
-			setLabel(towerLabels[i], TOWER_PRICE[i].ToString(), levelData.IsTowers[i] > 0 && Money >= TOWER_PRICE[i]);
+		for (int i = 0; i < TOWER_LABELS.Length; i++) {
+			setLabel(TOWER_LABELS[i], TOWER_PRICE[i].ToString(), levelData.IsTowers[i] > 0 && Money >= TOWER_PRICE[i]);
 		}
 		if (currentBomberCounter >= BOMBER_PowerMax) {
 			setLabel("label_Bomber", language.csBOMBER_POWER_ACCESS, true);
@@ -787,15 +793,11 @@ public class gameEngine : MonoBehaviour
 		setLabel("label_Speed", "x" + (int)gameSpeedFloat);
 		setLabel("labelMusic", dataManager.isMusic ? language.csMUSIC_ON : language.csMUSIC_OFF);
 		setLabel("labelSound", dataManager.isSound ? language.csSOUND_ON : language.csSOUND_OFF);
-		setLabel("labelResumeGame", language.csLABEL_RESUME_GAME);
-		setLabel("labelRestartLevel", language.csLABEL_RESTART_LEVEL);
-		setLabel("labelExitGame", language.csLABEL_EXIT_GAME);
-		setLabel("labelExitGameSave", language.csLABEL_SAVE_GAME);
 
 		Tower tower = getSelectedTower();
 		if (tower == null) {
 			// правая панель пуста, пока башня не выбрана
-			foreach (string name in new string[] { "labelTowerName", "labelTowerInfo", "labelUpgrade", "labelSale", "labelActivate", "labelNearest", "labelStrong", "labelWeak" }) {
+			foreach (string name in TOWER_PANEL_LABELS) {
 				setLabel(name, "");
 			}
 			return;
