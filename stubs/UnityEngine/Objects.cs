@@ -74,14 +74,13 @@ namespace UnityEngine
 			}
 		}
 
-		internal bool inAsset;
-		internal bool isAsset { get { return inAsset; } }
+		internal bool isAsset;
 
 		/// <summary>An object is an asset when it or a parent was marked as one.</summary>
 		internal void RefreshAsset()
 		{
 			Transform p = transform.parent;
-			inAsset = asset || (p != null && p.gameObject.inAsset);
+			isAsset = asset || (p != null && p.gameObject.isAsset);
 			foreach (Transform child in transform.children) child.gameObject.RefreshAsset();
 		}
 
