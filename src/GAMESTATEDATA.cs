@@ -123,6 +123,8 @@ public class GAMESTATEDATA{
 	/// including empty.
 	/// </summary>
 	public int[] currentIndex;
+	public int[] routeUnitCounter;
+	public int[] gameTimeCounter;
 	public int currentLevel;
 	public int currentWave;
 	public float levelDifficultyValue;

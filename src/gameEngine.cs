@@ -609,7 +609,7 @@ public class gameEngine : MonoBehaviour
 
 	void ButtonClick_Upgrade() {
 		Tower tower = getSelectedTower();
-		if (tower == null || tower.isUpgrade != 0 || tower.UpgradeStage < 0 || tower.UpgradeStage >= tower.MaxUpgradeValue) {
+		if (tower == null || tower.isUpgrade != 0 || tower.isEnableAbility || tower.UpgradeStage < 0 || tower.UpgradeStage >= tower.MaxUpgradeValue) {
 			return;
 		}
 		if (Money >= tower.getPriceUpgrade()) {
@@ -811,7 +811,7 @@ public class gameEngine : MonoBehaviour
 			setLabel("labelUpgrade", language.csUPGRADE_FULL, false);
 			progressUpgrade.progress = 1.0f;
 		} else {
-			setLabel("labelUpgrade", language.csUPGRADE + " " + tower.getPriceUpgrade(), Money >= tower.getPriceUpgrade());
+			setLabel("labelUpgrade", language.csUPGRADE + " " + tower.getPriceUpgrade(), Money >= tower.getPriceUpgrade() && !tower.isEnableAbility);
 			progressUpgrade.progress = 1.0f;
 		}
 		setLabel("labelSale", language.csSELL + " " + (int)(tower.getPrice() * COEFFICIENT_SALE));
@@ -949,8 +949,11 @@ public class gameEngine : MonoBehaviour
 		data.BOMBER_FireRadius = BOMBER_FireRadius;
 		data.BOMBER_FireRadiusWeapon = BOMBER_FireRadiusWeapon;
 		data.currentIndex = new int[levelData.CountPathLevel];
+		data.routeUnitCounter = (int[])routeUnitCounter.Clone();
+		data.gameTimeCounter = new int[levelData.CountPathLevel];
 		for (int r = 0; r < levelData.CountPathLevel; r++) {
 			data.currentIndex[r] = levelData.arrayWaves[r].currentIndex;
+			data.gameTimeCounter[r] = levelData.arrayWaves[r].gameTimeCounter;
 		}
 
 		List<GAMESTATEDATA.TOWER_DATA> towers = new List<GAMESTATEDATA.TOWER_DATA>();
@@ -1062,6 +1065,8 @@ public class gameEngine : MonoBehaviour
 		BOMBER_FireRadiusWeapon = data.BOMBER_FireRadiusWeapon;
 		for (int r = 0; r < levelData.CountPathLevel; r++) {
 			levelData.arrayWaves[r].currentIndex = data.currentIndex[r];
+			levelData.arrayWaves[r].gameTimeCounter = data.gameTimeCounter[r];
+			routeUnitCounter[r] = data.routeUnitCounter[r];
 			int done = 0;
 			for (int i = 0; i < data.currentIndex[r]; i++) {
 				if (levelData.arrayWaves[r].UnitType[i] == -1) {

@@ -22,7 +22,8 @@ public class SaveTests : GameTest
 		gameEngine saved = Engine;
 		var state = (saved.Money, saved.Health, saved.scores, saved.currentWave);
 		int time = saved.gameTime;
-		Assert.True(units.Count > 0 && towers[0].UpgradeStage == 1);
+		Assert.True(units.Count > 0 && towers[0].UpgradeStage == 1 && saved.isStartNextWave);
+		int sent = Host.Find<UnitEnemy>().Max(u => u.unitNumber);
 
 		Run("click Button_Options", "click ButtonGameSave", "wait 1");
 		Assert.Equal("LevelScene", Host.LoadedScene);
@@ -39,6 +40,13 @@ public class SaveTests : GameTest
 		}
 		Assert.Equal(state, (Engine.Money, Engine.Health, Engine.scores, Engine.currentWave));
 		Assert.InRange(Engine.gameTime, time, time + 1);
+		// the wave goes on where it was saved: no unit of it is sent twice
+		LevelData levelData = Engine.GetComponent<LevelData>();
+		int wave = 0;
+		for (int r = 0; r < levelData.CountPathLevel; r++)
+			for (int i = 0; levelData.GetTheWavesPath(0, r) == 1 && levelData.arrayWaves[r].UnitType[i] != -1; i++) wave += levelData.arrayWaves[r].UnitCount[i];
+		while (Engine.isStartNextWave) Run("wait 0.1");
+		Assert.Equal(wave, sent + Host.Find<UnitEnemy>().Max(u => u.unitNumber) - units.Count);
 
 		Run("click Button_Options", "click ButtonExitGame", "wait 1", "click Button_PlayGame");
 		RunUntilLoaded("Level1");

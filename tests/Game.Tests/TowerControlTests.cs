@@ -63,11 +63,20 @@ public class TowerControlTests : GameTest
 		Run("click Button_Activate");
 		Assert.True(tower.isEnableAbility);
 		Assert.Equal(power * 4, tower.PowerCurrent);
+		// no upgrade while the ability runs
+		int money = Engine.Money;
+		Assert.NotEqual(Color.white, Label("labelUpgrade").color);
+		Run("click Button_Upgrade");
+		Assert.Equal(0, tower.isUpgrade);
+		Assert.True(Engine.Money >= money);
 		Run("wait 7");
 		Assert.False(tower.isEnableAbility);
 		Assert.Equal(power, tower.PowerCurrent);
 		Assert.True(tower.counterAbilityProgress > 0);
 		Assert.NotEqual(Color.white, Label("labelActivate").color);
+		Run("click Button_Upgrade", "wait 8.1");
+		Assert.Equal(2, tower.UpgradeStage);
+		Assert.True(tower.PowerCurrent > power);
 	}
 
 	[Fact]
