@@ -29,6 +29,9 @@ public static partial class Scenes
 
 	// The carousel glides after a drag and slows by this much a frame before it snaps to an icon.
 	const float CAROUSEL_SLOW_DOWN = 0.1f;
+	// The day strip takes a drag without the map's screen-width factor and its cards are 17 apart,
+	// so it slows faster to stop at the next day.
+	const float STRIP_SLOW_DOWN = 0.3f;
 
 	static void LevelScene()
 	{
@@ -93,7 +96,7 @@ public static partial class Scenes
 		scene.DataManagerPrefab = dataManagerPrefab;
 		scene.LanguageDataPrefab = languagePrefabs;
 		scene.SurvivalMapPrefab = survivalMapPrefab;
-		scene.Acceleration = CAROUSEL_SLOW_DOWN;
+		scene.Acceleration = STRIP_SLOW_DOWN;
 		// Below the cards, so a press on a card does not land on a button.
 		scene.DownButtons = Obj("DownButtons", null, 0, -7.5f);
 		Labels(scene, scene.DownButtons.transform);
@@ -110,7 +113,7 @@ public static partial class Scenes
 		scene.DataManagerPrefab = dataManagerPrefab;
 		// Points for upgrade types 1, 2 and 3 of each tower.
 		scene.PriceTowerMachineGun = new[] { 30, 60, 90 };
-		scene.PriceTowerRocketLauncher = new[] { 50, 100, 150 };
+		scene.PriceTowerRocketLauncher = new[] { 10, 100, 150 };
 		scene.PriceTowerNitrogen = new[] { 40, 80, 120 };
 		scene.PriceTowerLighnting = new[] { 70, 140, 210 };
 		scene.PriceTowerFlameThrower = new[] { 60, 120, 180 };

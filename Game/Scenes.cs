@@ -108,6 +108,7 @@ public static partial class Scenes
 		Buttons(scene, scene.transform, panels);
 		GameObject.Find("Button_Buy").name = "Buy_Button";
 		scene.ButtonCloud = GameObject.Find("Button_Cloud");
+		scene.labelCloud.transform.parent = scene.ButtonCloud.transform;
 	}
 
 	// ------------------------------------------------------------------ building blocks

@@ -22,10 +22,16 @@ public class MapTests : GameTest
 	static string SpriteName(string name) { return Find<tk2dSprite>(name).spriteName; }
 
 	[Fact]
-	public void DraggingTheMapSnapsToTheNextLevel()
+	public void DraggingTheDayStripAndTheMapMovesOneStep()
 	{
-		StartToMap();
-		Run("drag 512 384 -150", "wait 1");
+		StartToMap(("lvlsrv0", 3));
+		Run("click Button_Survival", "wait 1");
+		foreach ((string dx, int day) in new[] { ("-150", 2), ("-100", 3), ("150", 2), ("100", 1) })
+		{
+			Run("drag 512 384 " + dx, "wait 2");
+			Assert.Equal(day, Data.currentSurvivalLevel[0]);
+		}
+		Run("click Button_ExitGame", "wait 1", "drag 512 384 -150", "wait 1");
 		Assert.Equal(2, Data.currentlevel);
 		Assert.Equal(-15f, Find<Transform>("LevelScene").localPosition.x);
 	}
@@ -142,12 +148,12 @@ public class MapTests : GameTest
 	[Fact]
 	public void UpgradeTakesItsPriceOnceAndOutlivesARestart()
 	{
-		StartToMap(("pnts", 120));
+		StartToMap();
 		Run("click Button_UpgradeScene", "wait 1");
 		Assert.Equal("UpgradeScene", Host.LoadedScene);
-		Assert.Equal("Current points 120", Label("labelPoints").text);
+		Assert.Equal("Current points 10", Label("labelPoints").text);
 		Run("click Button_TowerRocketLauncher_UpgradeType1", "click Button_TowerRocketLauncher_UpgradeType1");
-		Assert.Equal("Current points 70", Label("labelPoints").text);
+		Assert.Equal("Current points 0", Label("labelPoints").text);
 		Assert.Equal(1, Data.RuneTypeRocketLauncher[0]);
 		Assert.Equal("tower2_icon_active", SpriteName("TowerRocketLauncher_UpgradeType1"));
 
@@ -155,16 +161,16 @@ public class MapTests : GameTest
 		Assert.Equal("LevelScene", Host.LoadedScene);
 		Start();
 		Run("wait 6");
-		Assert.Equal(70, Data.Points);
+		Assert.Equal(0, Data.Points);
 		Assert.Equal(1, Data.RuneTypeRocketLauncher[0]);
 	}
 
 	[Fact]
 	public void UpgradeNeedsEnoughPoints()
 	{
-		StartToMap();
+		StartToMap(("pnts", 9));
 		Run("click Button_UpgradeScene", "wait 1", "click Button_TowerRocketLauncher_UpgradeType1");
-		Assert.Equal(10, Data.Points);
+		Assert.Equal(9, Data.Points);
 		Assert.Equal(0, Data.RuneTypeRocketLauncher[0]);
 	}
 }

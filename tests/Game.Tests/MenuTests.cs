@@ -105,6 +105,13 @@ public class MenuTests : GameTest
 		Run("click Button_GPS");
 		Assert.True(Data.isConnected());
 		Assert.Equal(Color.white, Label("labelGPS").color);
+
+		// off at the next start: the Cloud button is hidden with its caption
+		Run("click Button_GPS", "click Button_ExitGame");
+		Start();
+		Run("wait 6");
+		Assert.Null(GameObject.Find("Button_Cloud"));
+		Assert.Null(Label("labelCloud"));
 	}
 
 	[Fact]
