@@ -923,9 +923,10 @@ public class DataManager : MonoBehaviour
         sData += isAllOpenLevels;
         sData += "|";
 
-        // The float and the bools use their default ToString. Bools come out as "True"/"False",
-        // which bool.TryParse reads back. The float is parsed with the current culture on load.
-        sData += levelDifficultyValue;
+        // The bools use their default ToString. Bools come out as "True"/"False", which
+        // bool.TryParse reads back. The float is written and parsed with the invariant culture, so
+        // devices with another decimal separator read the same value.
+        sData += levelDifficultyValue.ToString(System.Globalization.CultureInfo.InvariantCulture);
         sData += "|";
 
         sData += isMusic;
@@ -1109,7 +1110,7 @@ public class DataManager : MonoBehaviour
         if (bool.TryParse(saData0[5], out bPos))
             isHD = bPos;
 
-        if (float.TryParse(saData0[2], out fPos))
+        if (float.TryParse(saData0[2], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out fPos))
             levelDifficultyValue = fPos;
 
         if (int.TryParse(saData0[6], out iPos))
@@ -1256,6 +1257,12 @@ public class DataManager : MonoBehaviour
 
     public void OnSavedGame(SavedGameRequestStatus status, ISavedGameMetadata game)
     {
+        // A failed open writes nothing, but the save is over.
+        if (status != SavedGameRequestStatus.Success)
+        {
+            isSaveCloudDone = true;
+            return;
+        }
         // The string is rebuilt when the open completes, so any changes made since
         // SaveUserDataCloud are included.
         string sData = UserDataToString();
@@ -1269,9 +1276,13 @@ public class DataManager : MonoBehaviour
     {
         ISavedGameClient savedGameClient = PlayGamesPlatform.Instance.SavedGame;
         SavedGameMetadataUpdate.Builder builder = new SavedGameMetadataUpdate.Builder();
-        // The played time added is zero, and the description uses the device's local time.
+        // The played time is the game time of every level saved (frames at 30 per second), and
+        // the description uses the device's local time.
+        int playedFrames = 0;
+        for (int i = 0; i < MAX_COUNT_LEVELS_IN_GAME; i++)
+            playedFrames += gameTimeEasy[i] + gameTimeMedium[i] + gameTimeHard[i];
         builder = builder
-            .WithUpdatedPlayedTime(TimeSpan.Zero)
+            .WithUpdatedPlayedTime(TimeSpan.FromSeconds(playedFrames / 30.0))
             .WithUpdatedDescription("Modified data at: " + DateTime.Now.ToString("MM/dd/yyyy H:mm:ss"));
         // And we add a screenshot if there is any
         int width = Screen.width;

@@ -67,8 +67,10 @@ public class FadeCamera : MonoBehaviour
 				tempMaterial.SetColor("_Color", tempColor);
 			}
 		}
-		// One extra frame lets the final alpha render before the object is removed.
+		// One extra frame lets the final alpha render before the object is removed with its
+		// material copy.
 		yield return new WaitForEndOfFrame();
+		UnityEngine.Object.Destroy(tempMaterial);
 		UnityEngine.Object.Destroy(this.gameObject);
 		yield break;
 	}

@@ -83,6 +83,7 @@ public class FadeCameraLoadScene : MonoBehaviour
         }
         else
         {
+            UnityEngine.Object.Destroy(tempMaterial);
             UnityEngine.Object.Destroy(this.gameObject);
         }
 		yield break;

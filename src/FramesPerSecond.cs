@@ -30,8 +30,9 @@ public class FramesPerSecond : MonoBehaviour
 	{
 		this.timeleft -= Time.deltaTime;
 		// Multiplying by timeScale keeps the figure at the real rate while the game is slowed; at
-		// timeScale 0 it reads 0.
-		this.accum += Time.timeScale / Time.deltaTime;
+		// timeScale 0 no time passes, so the frame adds 0.
+		if (Time.deltaTime > 0f)
+			this.accum += Time.timeScale / Time.deltaTime;
 		this.frames += 1f;
 		if ((double)this.timeleft <= 0.0)
 		{

@@ -1123,7 +1123,6 @@ public class LevelScene : MonoBehaviour {
 	void ButtonClick_UpgradeScene() {
 		GameObject fadeCamera = Instantiate(FadeCameraPrefab) as GameObject;
 		fadeCamera.SendMessage("startFade", "UpgradeScene");
-        Application.LoadLevel("UpgradeScene");
     }
 
 

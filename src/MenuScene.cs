@@ -32,7 +32,8 @@ public class MenuScene : MonoBehaviour {
 	private const int BACK_CLOUD_BUTTON = 7;
 
     /// <summary>
-    /// Starting speed, in units per frame, for every slide triggered by a button.
+    /// Starting speed, in units per frame, for every slide triggered by a button, and the least
+    /// speed of the panel that arrives.
     /// </summary>
     private const float MaxVelosity = 0.15f;
 
@@ -135,8 +136,8 @@ public class MenuScene : MonoBehaviour {
 	private int currStatusButton; 
 
 	/// <summary>
-	/// Changes by Acceleration each frame: it grows while the first panel leaves and shrinks while
-	/// the second arrives.
+	/// Changes by Acceleration each frame: it grows while the first panel leaves and shrinks, down to
+	/// MaxVelosity, while the second arrives.
 	/// </summary>
 	private float Velosity; 
 	private float Acceleration = 0.01f; 
@@ -464,7 +465,7 @@ public class MenuScene : MonoBehaviour {
 					Velosity += Acceleration;
 					myTransform.Translate(new Vector3(0, -Velosity, 0));
 				} else {
-					Velosity -= Acceleration;
+					Velosity = Mathf.Max(Velosity - Acceleration, MaxVelosity);
 					optionsMenu.transform.Translate(new Vector3(0, Velosity, 0));
 					// The panel stops once it reaches local y 0 or above, so it can overshoot by
 					// up to one frame's step.
@@ -479,7 +480,7 @@ public class MenuScene : MonoBehaviour {
 					Velosity += Acceleration;
 					myTransform.Translate(new Vector3(0, -Velosity, 0));
 				} else {
-					Velosity -= Acceleration;
+					Velosity = Mathf.Max(Velosity - Acceleration, MaxVelosity);
 					optionsCloud.transform.Translate(new Vector3(0, Velosity, 0));
 					if (optionsCloud.transform.localPosition.y >= 0) {
 						StatusButton = DEFAULT_STATUS;
@@ -493,7 +494,7 @@ public class MenuScene : MonoBehaviour {
 					Velosity += Acceleration;
 					myTransform.Translate(new Vector3(0, -Velosity, 0));
 				} else {
-					Velosity -= Acceleration;
+					Velosity = Mathf.Max(Velosity - Acceleration, MaxVelosity);
 					optionsGFX.transform.Translate(new Vector3(0, Velosity, 0));
 					if (optionsGFX.transform.localPosition.y >= 0) {
 						StatusButton = DEFAULT_STATUS;
@@ -508,7 +509,7 @@ public class MenuScene : MonoBehaviour {
 					Velosity += Acceleration;
 					optionsGFX.transform.Translate(new Vector3(0, -Velosity, 0));
 				} else {
-					Velosity -= Acceleration;
+					Velosity = Mathf.Max(Velosity - Acceleration, MaxVelosity);
 					myTransform.Translate(new Vector3(0, Velosity, 0));
 					if (myTransform.localPosition.y >= 0) {
 						StatusButton = DEFAULT_STATUS;
@@ -521,7 +522,7 @@ public class MenuScene : MonoBehaviour {
 					Velosity += Acceleration;
 					optionsCloud.transform.Translate(new Vector3(0, -Velosity, 0));
 				} else {
-					Velosity -= Acceleration;
+					Velosity = Mathf.Max(Velosity - Acceleration, MaxVelosity);
 					myTransform.Translate(new Vector3(0, Velosity, 0));
 					if (myTransform.localPosition.y >= 0) {
 						StatusButton = DEFAULT_STATUS;
@@ -535,7 +536,7 @@ public class MenuScene : MonoBehaviour {
 					Velosity += Acceleration;
 					optionsMenu.transform.Translate(new Vector3(0, -Velosity, 0));
 				} else {
-					Velosity -= Acceleration;
+					Velosity = Mathf.Max(Velosity - Acceleration, MaxVelosity);
 					myTransform.Translate(new Vector3(0, Velosity, 0));
 					if (myTransform.localPosition.y >= 0) {
 						StatusButton = DEFAULT_STATUS;

@@ -7,7 +7,7 @@ public class MoveCamera : MonoBehaviour {
     const float y_down = 8.02067f;
     const float y_up = 39.65347f;
 
-    float Velosity = 0.000005f;
+    float Velosity = 0.5f;
 
     public Vector3 positionCamera;
     private Transform myTransform;

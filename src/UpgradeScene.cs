@@ -93,8 +93,8 @@ public class UpgradeScene : MonoBehaviour {
 		// entries, or indexing throws here.
 		for(int i = 0; i < MAX_COUNT_TOWER_UPGRADE;i++)
 		{
-			// A rune value of zero clears the label; any other value shows that slot's price.
-			if(dataManager.RuneTypeMachineGun[i] != 0)
+			// A rune value of zero shows that slot's price; a bought slot clears its label.
+			if(dataManager.RuneTypeMachineGun[i] == 0)
 			{
 				TowerMachineGun_LabelUpgradeType[i].text = PriceTowerMachineGun[i].ToString();
 			}
@@ -110,7 +110,7 @@ public class UpgradeScene : MonoBehaviour {
 		
 		for(int i = 0; i < MAX_COUNT_TOWER_UPGRADE;i++)
 		{
-			if(dataManager.RuneTypeRocketLauncher[i] != 0)
+			if(dataManager.RuneTypeRocketLauncher[i] == 0)
 			{
 				TowerRocketLauncher_LabelUpgradeType[i].text = PriceTowerRocketLauncher[i].ToString();
 			}
@@ -124,7 +124,7 @@ public class UpgradeScene : MonoBehaviour {
 		
 		for(int i = 0; i < MAX_COUNT_TOWER_UPGRADE;i++)
 		{
-			if(dataManager.RuneTypeNitrogen[i] != 0)
+			if(dataManager.RuneTypeNitrogen[i] == 0)
 			{
 				TowerNitrogen_LabelUpgradeType[i].text = PriceTowerNitrogen[i].ToString();
 			}
@@ -138,7 +138,7 @@ public class UpgradeScene : MonoBehaviour {
 		
 		for(int i = 0; i < MAX_COUNT_TOWER_UPGRADE;i++)
 		{
-			if(dataManager.RuneTypeLighnting[i] != 0)
+			if(dataManager.RuneTypeLighnting[i] == 0)
 			{
 				TowerLighnting_LabelUpgradeType[i].text = PriceTowerLighnting[i].ToString();
 			}
@@ -152,7 +152,7 @@ public class UpgradeScene : MonoBehaviour {
 		
 		for(int i = 0; i < MAX_COUNT_TOWER_UPGRADE;i++)
 		{
-			if(dataManager.RuneTypeFlameThrower[i] != 0)
+			if(dataManager.RuneTypeFlameThrower[i] == 0)
 			{
 				TowerFlameThrower_LabelUpgradeType[i].text = PriceTowerFlameThrower[i].ToString();
 			}
@@ -166,7 +166,7 @@ public class UpgradeScene : MonoBehaviour {
 		
 		for(int i = 0; i < MAX_COUNT_TOWER_UPGRADE;i++)
 		{
-			if(dataManager.RuneTypeHowitzer[i] != 0)
+			if(dataManager.RuneTypeHowitzer[i] == 0)
 			{
 				TowerHowitzer_LabelUpgradeType[i].text = PriceTowerHowitzer[i].ToString();
 			}

@@ -92,7 +92,7 @@ namespace UnityEngine
 		public void PlayOneShot(AudioClip clip) { }
 	}
 
-	public class Material
+	public class Material : Object
 	{
 		readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
 

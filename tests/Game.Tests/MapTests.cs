@@ -152,6 +152,7 @@ public class MapTests : GameTest
 		Run("click Button_UpgradeScene", "wait 1");
 		Assert.Equal("UpgradeScene", Host.LoadedScene);
 		Assert.Equal("Current points 10", Label("labelPoints").text);
+		Assert.Equal("10", Label("TowerRocketLauncher_LabelUpgradeType1").text);
 		Run("click Button_TowerRocketLauncher_UpgradeType1", "click Button_TowerRocketLauncher_UpgradeType1");
 		Assert.Equal("Current points 0", Label("labelPoints").text);
 		Assert.Equal(1, Data.RuneTypeRocketLauncher[0]);
@@ -163,6 +164,9 @@ public class MapTests : GameTest
 		Run("wait 6");
 		Assert.Equal(0, Data.Points);
 		Assert.Equal(1, Data.RuneTypeRocketLauncher[0]);
+		Run("click Button_StartGame", "wait 2", "click Button_UpgradeScene", "wait 1");
+		Assert.Equal("", Label("TowerRocketLauncher_LabelUpgradeType1").text);
+		Assert.Equal("100", Label("TowerRocketLauncher_LabelUpgradeType2").text);
 	}
 
 	[Fact]

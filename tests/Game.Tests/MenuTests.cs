@@ -62,6 +62,10 @@ public class MenuTests : GameTest
 		Assert.True(GameObject.Find("OptionsCloud").transform.localPosition.y >= 0f);
 		Run("key escape", "wait 3");
 		Assert.True(GameObject.Find("MenuScene").transform.localPosition.y >= 0f);
+
+		// Escape while the panel is still sliding in: the menu comes all the way back
+		Run("click Button_Options", "wait 0.9", "key escape", "wait 5");
+		Assert.True(GameObject.Find("MenuScene").transform.localPosition.y >= 0f);
 		Assert.False(Host.QuitRequested);
 	}
 
