@@ -442,6 +442,8 @@ public class LightningBall : MonoBehaviour
 		if (this.isRemove && !this.isDestroy)
 		{
 			this.isDestroy = true;
+			this.disableSparksEffect();
+			this.sndFire.Stop();
 			Explosion.EXPLOSION_DATA eXPLOSION_DATA;
 			eXPLOSION_DATA.position = this.centerFloat;
 			eXPLOSION_DATA.typeOfUnit = 102;
@@ -472,6 +474,8 @@ public class LightningBall : MonoBehaviour
 		// The arc end is jittered by -3 to +3 points on each axis so repeated strikes don't land
 		// on the same pixel.
 		Vector2 centerFloat = new Vector2(unitEnemy.centerFloat.x + (float)UnityEngine.Random.Range(-3, 4), unitEnemy.centerFloat.y + (float)UnityEngine.Random.Range(-3, 4));
+		// Every emitter is stopped first, so slots no chained unit uses this step stay dark.
+		this.disableSparksEffect();
 		this.sparksEffect1.transform.position = new Vector3(centerFloat.x / this.scalePoints, centerFloat.y / this.scalePoints, -2f);
 		this.sparksEffect1.emit = true;
 		unitEnemy.typeSourceUnit = this.UnitType;

@@ -49,7 +49,8 @@ public class ProgressBarHealth : MonoBehaviour
                     gameObject.SetActive(false);
             }
             // World rotation is reset every frame so the bar keeps its own orientation.
-            sprite.transform.rotation = Quaternion.identity;
+            if (sprite != null)
+                sprite.transform.rotation = Quaternion.identity;
         }
     }
 }

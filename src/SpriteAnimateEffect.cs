@@ -85,6 +85,6 @@ public class SpriteAnimateEffect : MonoBehaviour
         }
 
         if (!isAnimate && duration == 0)
-            sprite.color = new Color(r, g, b, a);
+            sprite.color = new Color(r / 255f, g / 255f, b / 255f, a / 255f);
 	}
 }

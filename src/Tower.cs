@@ -659,7 +659,7 @@ public class Tower : MonoBehaviour
 			W_Shadow = 61;
 			H_Shadow = 59;
 			
-			if(lineRenders.Length >= 4){
+			if(lineRenders.Length >= 6){
 				lineTrace1 = lineRenders[0];
 				lineTrace2 = lineRenders[1];
 				lineTrace3 = lineRenders[2];
@@ -1076,7 +1076,7 @@ public class Tower : MonoBehaviour
 		{
 			phase = (2.0f*M_PI);
 			radarWidth = FireRadiusInside / 2 / scalePoints / 2;
-			radarLine.SetWidth(radarWidth, radarWidth);
+			radarLineInside.SetWidth(radarWidth, radarWidth);
 			max_phase_segments = ((int)PHASE_COUNT_SEGMENTS);
 			radiusWeapon = FireRadiusInside / 2 / scalePoints;
 			radiusWeapon = radiusWeapon - radarWidth / 2;
@@ -2089,8 +2089,8 @@ public class Tower : MonoBehaviour
 			}
 			
 			// Power is reset here, so upgrading during an active ability replaces the boosted
-			// value.
-			this.PowerRadius = PowerFull;
+			// value. As in Init, the splash power is the whole cycle's, before the per-shot split.
+			this.PowerRadius = (CountShots > 0) ? PowerFull * CountShots : PowerFull;
 			this.PowerCurrent = PowerFull;
 			
 			switch (UnitType) {
@@ -2277,7 +2277,7 @@ public class Tower : MonoBehaviour
 				
 				phase_angle = Mathf.Abs(phase_angle);
 				
-				if (r2 == 0) 
+				if (unitEnemyFound == null) 
 				{
 					r2 = phase_angle;
 					unitEnemyFound = unitEnemyCurrent;
@@ -2340,7 +2340,7 @@ public class Tower : MonoBehaviour
 				
 				phase_angle = Mathf.Abs(phase_angle);
 				
-				if (r2 == 0) 
+				if (unitEnemyFound == null) 
 				{
 					r2 = phase_angle;
 					unitEnemyFound = unitEnemyCurrent;
@@ -3166,7 +3166,7 @@ public class Tower : MonoBehaviour
 					
 					unitEnemyCurrent.flameTime = TimeIceFlame;
 					unitEnemyCurrent.flameTimeCounter = TimeIceFlame;
-					unitEnemyCurrent.flameTimeDamage = PowerCurrent;
+					unitEnemyCurrent.flameTimeDamage = PowerBurn;
 				}
 			}
 			break;

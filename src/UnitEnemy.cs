@@ -419,11 +419,11 @@ public class UnitEnemy : MonoBehaviour {
 				// The mark starts at alpha 1.2 and counts down to 0 over about 1.8 seconds; the
 				// loop keeps running after that but stops changing color.
 				sprite.color = new Color(1.0f, 1.0f, 1.0f, timeStampSprite/TIME_FADE_BLACK_DESTROY);
-				timeStampSprite -= Time.deltaTime;
+				timeStampSprite -= 0.033333333f;
 			}
-			if (spriteAnimate && timeStampSprite >= 0) {
-				sprite.color = new Color(1.0f, 1.0f, 1.0f, timeStampSprite/TIME_FADE_BLACK_DESTROY);
-				timeStampSprite -= Time.deltaTime;
+			else if (spriteAnimate && timeStampSprite >= 0) {
+				spriteAnimate.color = new Color(1.0f, 1.0f, 1.0f, timeStampSprite/TIME_FADE_BLACK_DESTROY);
+				timeStampSprite -= 0.033333333f;
 			}
 			yield return new WaitForSeconds(0.033333333f);
 		}
@@ -616,7 +616,7 @@ public class UnitEnemy : MonoBehaviour {
 			// and damages the base.
 			if (counterAir >= controlPoints.Length && !isRemove) {
 				centerFloat = TargetCoordinateFloat;
-				transform.position = centerFloat;
+				transform.position = new Vector3(centerFloat.x/scalePoints, centerFloat.y/scalePoints, zLayer);
 				removeUnitEnemy(false);
 				return;
 			}

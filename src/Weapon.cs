@@ -622,11 +622,12 @@ public class Weapon : MonoBehaviour
 
                                     float tmp = Vector2.Distance(centerFloat, unit.centerFloat);
 
-                                    // Linear falloff from the blast centre. With Power 100 and
-                                    // PowerRadius 50, an enemy 20 away takes 100 * (50 - 20) / 50
-                                    // = 60. The homed target is also in this loop, so it can take
-                                    // both direct and splash damage.
-                                    POWER_CURENT = POWER * (PowerRadius - tmp) / PowerRadius;
+                                    // Linear falloff from the blast centre, down to 0 at
+                                    // PowerRadius. With Power 100 and PowerRadius 50, an enemy 20
+                                    // away takes 100 * (50 - 20) / 50 = 60. The homed target is
+                                    // also in this loop, so it can take both direct and splash
+                                    // damage.
+                                    POWER_CURENT = POWER * Mathf.Max(PowerRadius - tmp, 0f) / PowerRadius;
 
                                     unit.typeSourceUnit = typeSourceUnit;
                                     unit.SendMessage("SubHealthUnitEnemy", POWER_CURENT);
@@ -1181,7 +1182,7 @@ public class Weapon : MonoBehaviour
                if ((bool) sprite && timeStampSprite >= 0.0f)
                {
                    sprite.color = new Color(1.0f, 1.0f, 1.0f, timeStampSprite/TIME_FADE_BLACK_DESTROY);
-                   timeStampSprite -= Time.deltaTime;
+                   timeStampSprite -= 0.03333333f;
                }
 
                yield return new WaitForSeconds(0.03333333f);

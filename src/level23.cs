@@ -171,7 +171,7 @@ public class level23 : MonoBehaviour
 		arrayWaves[0].DIFFICULTY_COUNT_COEFFICIENT_POW = 2.7f; 	// коффициент динамической сложности ввыечения в степень кол-ва юнитов
 		arrayWaves[0].DIFFICULTY_INTERVAL_COEFFICIENT_POW = 2f; // коффициент динамической сложности ввыечения в степень интервалов
 		arrayWaves[0].START_COUNT = 25; 	// сколько юнитов будет запускатся за 1ю волну для 0го пути
-		arrayWaves[0].START_INTERVAL = Health; 	// интервал между запусками юнитов для 0го пути - в милисекундах
+		arrayWaves[0].START_INTERVAL = 20; 	// интервал между запусками юнитов для 0го пути - в милисекундах
 		// Each entry is a comma-separated list of enemy type numbers, some followed by a number in
 		// brackets. The array length gives the wave count for this route: 8 here, 25 for route 1
 		// and 23 for route 2.

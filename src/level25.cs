@@ -32,7 +32,7 @@ public class level25 : MonoBehaviour
     private const string Leaderboards_ID_MEDIUM = "LEADERBOARD_ID_MEDIUM_PLACEHOLDER";
     private const string Leaderboards_ID_HARD = "LEADERBOARD_ID_HARD_PLACEHOLDER";
 
-    public const string MapName = "Level 20";
+    public const string MapName = "Level 25";
     /// <summary>
     /// Number of routes. It sizes PathMap's first dimension and the second dimension of
     /// THE_WAVES_PATH, and there are three fillPath calls, for routes 0 to 2.

@@ -33,7 +33,7 @@ public class level27 : MonoBehaviour {
 	private const string Leaderboards_ID_MEDIUM = "YOUR_LEADERBOARD_ID_MEDIUM";
 	private const string Leaderboards_ID_HARD = "YOUR_LEADERBOARD_ID_HARD";
 
-	public const String MapName = "Level 17";
+	public const String MapName = "Level 27";
 	/// <summary>
 	/// CountPathLevel sizes three things at once: the lanes in PathMap (filled for indices 0 to 2),
 	/// the difficulty entries in arrayWaves, and the columns of THE_WAVES_PATH. Changing it means

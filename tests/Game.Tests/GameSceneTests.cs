@@ -48,19 +48,40 @@ public class GameSceneTests : GameTest
 			if (i > 0) Host.LoadScene("Level1");
 			Run("wait 1");
 			int money = Engine.Money;
-			Run("click Button_" + towerButtons[i], TapNearRoute(range[i][0], range[i][1]));
+			string tap = TapNearRoute(range[i][0], range[i][1]);
+			Run("click Button_" + towerButtons[i], tap);
 			Tower tower = Host.Find<Tower>().Single();
 			Assert.Equal(type, tower.UnitType);
 			Assert.Equal(money - tower.getPrice(), Engine.Money);
 			Assert.Equal(-1, tower.UpgradeStage);
 			Run("wait 2.1");
 			Assert.Equal(0, tower.UpgradeStage);
+			if (type == 108)
+			{
+				// an upgrade keeps the splash power of the whole burst
+				float splash = tower.PowerRadius;
+				Engine.Money = 10000;
+				Run(tap, "click Button_Upgrade", "wait 4.1");
+				Assert.True(tower.PowerRadius > splash);
+			}
 
 			Run("click Button_Wave");
 			// nitrogen freezes, the others leave their kind on the unit they hurt
 			System.Func<UnitEnemy, bool> isHit = u => type == 103 ? u.delayFactorCurrent < 1f : u.typeSourceUnit == type && u.HealthCurrent < u.HealthFull;
 			for (int t = 0; t < 120 && !Host.Find<UnitEnemy>().Any(isHit); t++) Run("wait 0.5");
 			Assert.True(Host.Find<UnitEnemy>().Any(isHit), towerButtons[i] + " hits");
+			if (type == 105)
+			{
+				// a unit beside the burning target burns by the splash, with the burn damage too
+				UnitEnemy target = Host.Find<UnitEnemy>().First(u => u.flameTimeCounter != 0 && !u.isRemove);
+				UnitEnemy beside = Host.Find<UnitEnemy>().First(u => u.flameTimeCounter == 0 && !u.isRemove);
+				beside.centerFloat = target.centerFloat;
+				beside.TargetCoordinateFloat = target.TargetCoordinateFloat;
+				beside.counterAir = target.counterAir;
+				Run("wait 0.2");
+				Assert.NotEqual(0, beside.flameTimeCounter);
+				Assert.Equal(tower.PowerBurn, beside.flameTimeDamage);
+			}
 		}
 	}
 
