@@ -45,16 +45,15 @@ public static partial class Scenes
 		scene.Acceleration = CAROUSEL_SLOW_DOWN;
 
 		// The 31 icons Level01 … Level31: Start lays them out 15 apart and the awards on each.
-		const int levels = 31;
-		scene.mapBorderObjects = new GameObject[levels];
-		scene.levelsAwardEasy = new GameObject[levels];
-		scene.levelsAwardMedium = new GameObject[levels];
-		scene.levelsAwardHard = new GameObject[levels];
-		scene.labelLevelName = new tk2dTextMesh[levels];
-		scene.labelInfo = new tk2dTextMesh[levels];
-		scene.LeaderBoardObjects = new GameObject[levels];
-		scene.LevelImageList = new tk2dButton[levels];
-		for (int i = 0; i < levels; i++)
+		scene.mapBorderObjects = new GameObject[COUNT_LEVELS];
+		scene.levelsAwardEasy = new GameObject[COUNT_LEVELS];
+		scene.levelsAwardMedium = new GameObject[COUNT_LEVELS];
+		scene.levelsAwardHard = new GameObject[COUNT_LEVELS];
+		scene.labelLevelName = new tk2dTextMesh[COUNT_LEVELS];
+		scene.labelInfo = new tk2dTextMesh[COUNT_LEVELS];
+		scene.LeaderBoardObjects = new GameObject[COUNT_LEVELS];
+		scene.LevelImageList = new tk2dButton[COUNT_LEVELS];
+		for (int i = 0; i < COUNT_LEVELS; i++)
 		{
 			string n = (i + 1).ToString("00");
 			GameObject icon = Obj("Level" + n, scene.transform);

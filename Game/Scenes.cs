@@ -21,7 +21,7 @@ public static partial class Scenes
 	{
 		dataManagerPrefab = Asset("DataManager");
 		dataManagerPrefab.tag = "DataManager";
-		dataManagerPrefab.AddComponent<DataManager>().CURRENT_COUNT_LEVELS_IN_GAME = 31;
+		dataManagerPrefab.AddComponent<DataManager>().CURRENT_COUNT_LEVELS_IN_GAME = COUNT_LEVELS;
 
 		fadePrefab = Asset("FadeCameraLoadScene");
 		fadePrefab.AddComponent<FadeCameraLoadScene>();
