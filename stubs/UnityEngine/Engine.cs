@@ -64,7 +64,8 @@ namespace UnityEngine
 
 	public static class QualitySettings
 	{
-		public static int level { get; private set; }
+		static int level;
+		public static int GetQualityLevel() { return level; }
 		public static void SetQualityLevel(int index, bool applyExpensiveChanges) { level = index; }
 	}
 

@@ -81,7 +81,7 @@ public class MenuTests : GameTest
 		Assert.Equal(Scenes.Texts(0)["csMUSIC_OFF"], Label("labelMusic").text);
 		Assert.Equal(Scenes.Texts(0)["csSOUND_OFF"], Label("labelSound").text);
 		Assert.Equal(Scenes.Texts(0)["csQUALITY_LOW"], Label("labelQuality").text);
-		Assert.Equal(7, QualitySettings.level);
+		Assert.Equal(7, QualitySettings.GetQualityLevel());
 		Assert.Equal(Color.white, Label("labelEffectSlowMode").color);
 		foreach (string gfx in new[] { "label_GFX_Smoke", "label_GFX_LeavesParticle", "label_GFX_ExplosionSprites", "label_GFX_ExplosionParticle" })
 			Assert.Equal(new Color(0.7f, 0.7f, 0.7f), Label(gfx).color);
