@@ -134,8 +134,7 @@ public static partial class Scenes
 
 	static void GameScene(int level)
 	{
-		Camera main = MainCamera(2);
-		main.transform.position = new Vector3(32f, 24f, -10f);
+		MainCamera(2).transform.position = new Vector3(32f, 24f, -10f);
 
 		// The panel camera looks at the panels, away from the field.
 		GameObject panel = Obj("PanelCamera", null, 1000f, 0f, -10f);
