@@ -31,29 +31,29 @@ public static class Program
 	/// <summary>Runs one typed command; false on quit.</summary>
 	public static bool Execute(string line)
 	{
-		string[] w = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-		if (w.Length == 0) return true;
-		switch (w[0])
+		string[] words = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0) return true;
+		switch (words[0])
 		{
 			case "click":
-				if (w.Length < 2 || !Host.Click(w[1])) Host.Output.WriteLine("no active button " + (w.Length < 2 ? "" : w[1]));
+				if (words.Length < 2 || !Host.Click(words[1])) Host.Output.WriteLine("no active button " + (words.Length < 2 ? "" : words[1]));
 				Host.RunFrames(1);
 				break;
 			case "key":
-				if (w.Length > 1 && w[1] == "escape") Host.Key(KeyCode.Escape);
+				if (words.Length > 1 && words[1] == "escape") Host.Key(KeyCode.Escape);
 				else Host.Output.WriteLine("keys: escape");
 				break;
 			case "tap":
-				Host.Tap(Number(w, 1), Number(w, 2));
+				Host.Tap(Number(words, 1), Number(words, 2));
 				break;
 			case "drag":
-				Host.Drag(Number(w, 1), Number(w, 2), Number(w, 3));
+				Host.Drag(Number(words, 1), Number(words, 2), Number(words, 3));
 				break;
 			case "touches":
-				Host.Touches((int)Number(w, 1));
+				Host.Touches((int)Number(words, 1));
 				break;
 			case "wait":
-				Host.RunSeconds(Number(w, 1));
+				Host.RunSeconds(Number(words, 1));
 				break;
 			case "show":
 				foreach (tk2dTextMesh label in Host.Labels())
@@ -69,9 +69,9 @@ public static class Program
 		return !Host.QuitRequested;
 	}
 
-	static float Number(string[] w, int i)
+	static float Number(string[] words, int i)
 	{
 		float v;
-		return w.Length > i && float.TryParse(w[i], NumberStyles.Float, CultureInfo.InvariantCulture, out v) ? v : 0f;
+		return words.Length > i && float.TryParse(words[i], NumberStyles.Float, CultureInfo.InvariantCulture, out v) ? v : 0f;
 	}
 }
