@@ -39,14 +39,14 @@ public class tk2dAnimatedSprite : tk2dSprite
 
 	public AnimationCompleteDelegate animationCompleteDelegate;
 	bool playing;
-	float clipTime;
+	float playedTime;
 
 	public bool Playing { get { return playing; } }
 
 	public void Play(string name)
 	{
 		playing = true;
-		clipTime = 0f;
+		playedTime = 0f;
 	}
 
 	public void Stop() { playing = false; }
@@ -54,8 +54,8 @@ public class tk2dAnimatedSprite : tk2dSprite
 	void Update()
 	{
 		if (!playing) return;
-		clipTime += Time.deltaTime;
-		if (clipTime >= CLIP_TIME)
+		playedTime += Time.deltaTime;
+		if (playedTime >= CLIP_TIME)
 		{
 			playing = false;
 			if (animationCompleteDelegate != null) animationCompleteDelegate(this, 0);
