@@ -10,19 +10,15 @@ public class FadeCamera : MonoBehaviour
 {
 	private int alphaStart = 1;
 
-	public FadeCamera()
-	{
-	}
-
 	private void Awake()
 	{
-		GameObject gameObject = GameObject.FindGameObjectWithTag("PanelCamera");
-		if (gameObject == null)
+		GameObject cameraObject = GameObject.FindGameObjectWithTag("PanelCamera");
+		if (cameraObject == null)
         {
-			gameObject = GameObject.FindGameObjectWithTag("MainCamera");
+			cameraObject = GameObject.FindGameObjectWithTag("MainCamera");
 		}
 		// Throws if neither a PanelCamera nor a MainCamera tagged object exists.
-		this.transform.parent = gameObject.transform;
+		this.transform.parent = cameraObject.transform;
 		// Placed 10 units along the camera's local Y and tilted -90 degrees so the scaled quad
 		// covers the view.
 		this.transform.localPosition = new Vector3(0f, 10f, 0f);
@@ -51,7 +47,7 @@ public class FadeCamera : MonoBehaviour
 		Color tempColor = tempMaterial.GetColor("_Color");
 		if (!inverse)
         {
-			while ((double)tempColor.a < 1.0)
+			while (tempColor.a < 1f)
             {
 				yield return new WaitForEndOfFrame();
 				tempColor.a = tempColor.a + 0.05f;
@@ -60,7 +56,7 @@ public class FadeCamera : MonoBehaviour
 		}
 		else if (inverse)
         {
-			while ((double)tempColor.a > 0.0)
+			while (tempColor.a > 0f)
             {
 				yield return new WaitForEndOfFrame();
 				tempColor.a = tempColor.a - 0.05f;
