@@ -12,18 +12,14 @@ public class FadeCameraLoadScene : MonoBehaviour
 
 	private string levelName = string.Empty;
 
-	public FadeCameraLoadScene()
-	{
-	}
-
 	private void Awake()
 	{
-		GameObject gameObject = GameObject.FindGameObjectWithTag("PanelCamera");
-		if (gameObject == null)
+		GameObject cameraObject = GameObject.FindGameObjectWithTag("PanelCamera");
+		if (cameraObject == null)
 		{
-			gameObject = GameObject.FindGameObjectWithTag("MainCamera");
+			cameraObject = GameObject.FindGameObjectWithTag("MainCamera");
 		}
-		this.transform.parent = gameObject.transform;
+		this.transform.parent = cameraObject.transform;
 		this.transform.localPosition = new Vector3(0f, 10f, 0f);
 		this.transform.localEulerAngles = new Vector3(-90f, 0f, 0f);
 		this.transform.localScale = new Vector3(30f, 30f, 30f);
@@ -58,7 +54,7 @@ public class FadeCameraLoadScene : MonoBehaviour
 		Color tempColor = tempMaterial.GetColor("_Color");
 		if (!inverse)
 		{
-			while ((double)tempColor.a < 1.0)
+			while (tempColor.a < 1f)
 			{
 				yield return new WaitForEndOfFrame();
 				tempColor.a = tempColor.a + 0.05f;
@@ -67,7 +63,7 @@ public class FadeCameraLoadScene : MonoBehaviour
 		}
 		else if (inverse)
 		{
-			while ((double)tempColor.a > 0.0)
+			while (tempColor.a > 0f)
 			{
 				yield return new WaitForEndOfFrame();
 				tempColor.a = tempColor.a - 0.05f;
