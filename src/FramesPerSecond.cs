@@ -16,10 +16,6 @@ public class FramesPerSecond : MonoBehaviour
 
 	private tk2dTextMesh textMesh;
 
-	public FramesPerSecond()
-	{
-	}
-
 	private void Start()
 	{
 		this.textMesh = base.GetComponent<tk2dTextMesh>();
@@ -34,7 +30,7 @@ public class FramesPerSecond : MonoBehaviour
 		if (Time.deltaTime > 0f)
 			this.accum += Time.timeScale / Time.deltaTime;
 		this.frames += 1f;
-		if ((double)this.timeleft <= 0.0)
+		if (this.timeleft <= 0f)
 		{
 			// Example: 30 frames with summed rates 1800 gives "60.00".
 			this.textMesh.text = string.Empty + (this.accum / this.frames).ToString("f2");
