@@ -45,7 +45,6 @@ public class MoveCamera : MonoBehaviour {
         if (Input.GetMouseButton(0)) // if left button pressed...
         {
             Vector3 mousePosLocal = Input.mousePosition;
-            mousePosLocal = new Vector3(mousePosLocal[0], mousePosLocal[1], mousePosLocal[2]);
 
             // The first sample of each press only records the pointer, so no move is made from a
             // stale position left by the last drag.
@@ -53,7 +52,7 @@ public class MoveCamera : MonoBehaviour {
             {
                 // Only the drag direction is used: the offset is normalised and scaled by
                 // Velosity, so each step has the same length however far the pointer moved.
-                Vector3 vectorTT = mousePosLocal - mousePos;
+                Vector3 dragVector = mousePosLocal - mousePos;
                 float magntitudeLine = Vector3.Distance(mousePosLocal, mousePos);
                 float cosAlpha = 0;
                 float sinAlpha = 0;
@@ -63,8 +62,8 @@ public class MoveCamera : MonoBehaviour {
                 // zero instead of NaN.
                 if(magntitudeLine != 0)
                 {
-                    cosAlpha = vectorTT[0] / magntitudeLine;
-                    sinAlpha = vectorTT[1] / magntitudeLine;
+                    cosAlpha = dragVector[0] / magntitudeLine;
+                    sinAlpha = dragVector[1] / magntitudeLine;
                     x = Velosity * cosAlpha;
                     y = Velosity * sinAlpha;
                 }
