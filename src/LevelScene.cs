@@ -455,7 +455,6 @@ public class LevelScene : MonoBehaviour {
 		myTransform = transform;
 		speedMouse = 0.8f;
 		speedTouche = 0.055f;
-		speedTouche = 0.055f;
 
 		initLanguage();
 
@@ -603,9 +602,9 @@ public class LevelScene : MonoBehaviour {
 		
         //Resize backgroung sprite for another device aspect ratio
         bg = GameObject.Find("BG").GetComponent<tk2dSprite> ();
-        float h__border = Camera.main.orthographicSize;
-        float w__border = h__border * Camera.main.aspect;
-        bg.scale = new Vector3(w__border / 1.5f, h__border, Camera.main.orthographicSize);
+        float worldHeight = Camera.main.orthographicSize;
+        float worldWidth = worldHeight * Camera.main.aspect;
+        bg.scale = new Vector3(worldWidth / 1.5f, worldHeight, Camera.main.orthographicSize);
         bg.gameObject.isStatic = true;
 		
 		// Re-selects the saved difficulty, and any other value falls back to Medium. Each handler
@@ -624,9 +623,9 @@ public class LevelScene : MonoBehaviour {
 		}
 		
 		startLevelList = new Vector3(0,0,0);
-        // Scrolls straight to the last chosen level, using the same 15-unit spacing as DIST_ICONS.
+        // Scrolls straight to the last chosen level, DIST_ICONS apart per level.
         // currentlevel is 1-based. Y_myTransform is never assigned, so y is always 0.
-        myTransform.localPosition = new Vector3(-((dataManager.currentlevel-1)*15.0f), Y_myTransform, myTransform.localPosition.z);
+        myTransform.localPosition = new Vector3(-((dataManager.currentlevel-1)*DIST_ICONS), Y_myTransform, myTransform.localPosition.z);
 		setPlayButton(dataManager.checkSaveStateData());
 		StartCoroutine("initDelay"); 
     }
@@ -792,13 +791,11 @@ public class LevelScene : MonoBehaviour {
 	/// </summary>
 	private void setPlayButton(bool isContinute) {
 		if (!isContinute) {
-			Color color = new Color(128.0f/255.0f, 128.0f/255.0f, 128.0f/255.0f);
-			labelContinue.color = color;
+			labelContinue.color = labelColorUnSelected;
 			labelContinue.Commit();
 		}
 		else{
-			Color color = new Color(255.0f/255.0f, 255.0f/255.0f, 255.0f/255.0f);
-			labelContinue.color = color;
+			labelContinue.color = labelColorSelected;
 			labelContinue.Commit();
 		}
 	}
@@ -879,8 +876,7 @@ public class LevelScene : MonoBehaviour {
                     }
                 }
             } else{
-                Vector3 temp = new Vector3(Input.GetAxis("Mouse X"), Input.GetAxis("Mouse Y"), 0);
-                newPos = temp * speedMouse * mul;
+                newPos = new Vector3(Input.GetAxis("Mouse X"), Input.GetAxis("Mouse Y"), 0) * speedMouse * mul;
             }
 
             // Keeps a drag inside the scroll range: from -minX_VALUE (465, which is 31 icons times
@@ -990,17 +986,17 @@ public class LevelScene : MonoBehaviour {
     /// </summary>
     int GetNumberObjectCenterIcon() {
         float fixPosValue = minX_VALUE;
-        int temp = -1;
+        int centerIndex = -1;
         for (int i = 0; i < arrIconObject.Length; i++) {
             Vector3 objPos = arrIconObject[i].transform.position - transform.parent.position;
             truePosList[i] = objPos;         
             // Strict comparison, so when two icons are equally close the lower index is kept.
             if (Mathf.Abs(fixPosValue) > Mathf.Abs(objPos.x) ) {
-                temp = i;
+                centerIndex = i;
                 fixPosValue = objPos.x;
             }
         }
-        return temp;
+        return centerIndex;
     }
     //Back
     void ButtonClick_ExitGame() { 
