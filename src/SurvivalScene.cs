@@ -161,22 +161,20 @@ public class SurvivalScene : MonoBehaviour
         myTransform = transform;
         speedMouse = 0.8f;
         speedTouche = 0.055f;
-
-        speedTouche = 0.055f;
         
         initLanguage();
 
 
         if (dataManager.isGPS) {
-            tk2dTextMesh tm1 = Achievements_Button.GetComponentInChildren<tk2dTextMesh>();
-            if (tm1 != null) {
-                tm1.text = csLABEL_Achievements;
-                tm1.Commit();
+            tk2dTextMesh achievementsTextMesh = Achievements_Button.GetComponentInChildren<tk2dTextMesh>();
+            if (achievementsTextMesh != null) {
+                achievementsTextMesh.text = csLABEL_Achievements;
+                achievementsTextMesh.Commit();
             }
-            tk2dTextMesh tm2 = LeaderBoard_Button.GetComponentInChildren<tk2dTextMesh>();
-            if (tm2 != null) {
-                tm2.text = csLABEL_Leaderboards;
-                tm2.Commit();
+            tk2dTextMesh leaderBoardTextMesh = LeaderBoard_Button.GetComponentInChildren<tk2dTextMesh>();
+            if (leaderBoardTextMesh != null) {
+                leaderBoardTextMesh.text = csLABEL_Leaderboards;
+                leaderBoardTextMesh.Commit();
             }
             Achievements_Button.SetActive(true);
             LeaderBoard_Button.SetActive(true);
@@ -305,12 +303,10 @@ public class SurvivalScene : MonoBehaviour
     /// </summary>
     void setPlayButton(bool isContinute) {
         if (!isContinute) {
-            Color c = new Color(128.0f / 255.0f, 128.0f / 255.0f, 128.0f / 255.0f);
-            labelContinue.color = c;
+            labelContinue.color = labelColorUnSelected;
             labelContinue.Commit();
         } else {
-            Color c = new Color(255.0f / 255.0f, 255.0f / 255.0f, 255.0f / 255.0f);
-            labelContinue.color = c;
+            labelContinue.color = labelColorSelected;
             labelContinue.Commit();
         }
         
@@ -392,10 +388,10 @@ public class SurvivalScene : MonoBehaviour
             // strip keeps moving toward a card.
             if (Input.GetMouseButtonUp(0) || newPos.x == 0.0f) {
 
-                float _minDist = myTransform.localPosition.x - startLevelList.x;
-                float _newPos = Mathf.Abs(newPos.x);
-                if (_newPos < Velosity) {
-                    if (_minDist < 0.0f) {
+                float dragDistance = myTransform.localPosition.x - startLevelList.x;
+                float speed = Mathf.Abs(newPos.x);
+                if (speed < Velosity) {
+                    if (dragDistance < 0.0f) {
                         newPos.x = -Velosity;
                     } else {
                         newPos.x = Velosity;
@@ -426,13 +422,13 @@ public class SurvivalScene : MonoBehaviour
                     }
                     myTransform.Translate(newPos.x, 0.0f, 0.0f);
                 } else {
-                    float LEFT = iObject * DIST_ICONS;
-                    float iTX = Mathf.Abs( myTransform.localPosition.x );
+                    float cardX = iObject * DIST_ICONS;
+                    float absX = Mathf.Abs( myTransform.localPosition.x );
 
-                    // Snaps once within Velosity of the target card, e.g. for card 2 (LEFT 34)
+                    // Snaps once within Velosity of the target card, e.g. for card 2 (cardX 34)
                     // when |x| lies between 33.5 and 34.5.
-                    if (iTX > LEFT - Velosity && iTX < LEFT + Velosity) {
-                        myTransform.localPosition = new Vector3(-LEFT, Y_myTransform, myTransform.localPosition.z);
+                    if (absX > cardX - Velosity && absX < cardX + Velosity) {
+                        myTransform.localPosition = new Vector3(-cardX, Y_myTransform, myTransform.localPosition.z);
                         isMoved = false;
                         int newLevel = dataManager.currentSurvivalLevel[dataManager.currentlevel - 1];
                         setPlayButton(dataManager.checkSaveStateDataEx(newLevel));
