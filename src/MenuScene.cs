@@ -103,7 +103,7 @@ public class MenuScene : MonoBehaviour {
 
 	public GameObject DataManagerPrefab; 
 	private DataManager dataManager;
-	public int iQuality = (int)QUALITY_HI_INT;
+	public int iQuality = QUALITY_HI_INT;
 
 	public GameObject QualityObject;
 
@@ -432,10 +432,10 @@ public class MenuScene : MonoBehaviour {
 		// Refreshes the background scale every frame so it keeps filling the screen when the
 		// device rotates and the aspect changes.
 		bg = GameObject.Find("BG").GetComponent<tk2dSprite>();	
-		float minScreenSize2 = Camera.main.orthographicSize;
-		float maxScreenSize2 = minScreenSize2 * Camera.main.aspect;
+		float minScreenSize = Camera.main.orthographicSize;
+		float maxScreenSize = minScreenSize * Camera.main.aspect;
 
-		bg.scale = new Vector3 (maxScreenSize2 / 1.5f, minScreenSize2, Camera.main.orthographicSize);
+		bg.scale = new Vector3 (maxScreenSize / 1.5f, minScreenSize, Camera.main.orthographicSize);
 
 		// 0.5 degrees per frame, so at 60 fps the ring turns once every 12 seconds.
 		angleI -= 0.5f; 
