@@ -1326,76 +1326,73 @@ public class DataManager : MonoBehaviour
     public bool checkSaveStateData()
     {
         // There is one saved state per difficulty and level, keyed by GenerateKeySave.
-        string sSea = GenerateKeySave();
-        return PlayerPrefs.HasKey(sSea + STR_PLAYER_DATA);
+        string sKey = GenerateKeySave();
+        return PlayerPrefs.HasKey(sKey + STR_PLAYER_DATA);
     }
 
     public void deleteSaveStateData()
     {
-        string sSea = GenerateKeySave();
-        PlayerPrefs.DeleteKey(sSea + STR_PLAYER_DATA);
+        string sKey = GenerateKeySave();
+        PlayerPrefs.DeleteKey(sKey + STR_PLAYER_DATA);
     }
 
     public string GenerateKeySave()
     {
-        string sSea = "unknown";
+        string sTag = "unknown";
         if (!isSurvivalMode)
         {
             // Exact float comparison matches only when the value was set from one of these
             // constants. Any other value leaves the tag as "unknown".
             if (levelDifficultyValue == DifficultyEasy)
-                sSea = "easy";
+                sTag = "easy";
             if (levelDifficultyValue == DifficultyMedium)
-                sSea = "medium";
+                sTag = "medium";
             if (levelDifficultyValue == DifficultyHard)
-                sSea = "hard";
+                sTag = "hard";
         }
         // Example: medium difficulty at level 5 gives "_medium_5", so the PlayerPrefs key becomes
         // "_medium_5PD_1".
-        string sr = "_" + sSea + "_" + currentlevel.ToString();
-        return sr;
+        return "_" + sTag + "_" + currentlevel.ToString();
     }
 
     public bool checkSaveStateDataEx(int SurvivalLevelNumber)
     {
-        string sSea = GenerateKeySaveEx(SurvivalLevelNumber);
-        return PlayerPrefs.HasKey(sSea + STR_PLAYER_DATA);
+        string sKey = GenerateKeySaveEx(SurvivalLevelNumber);
+        return PlayerPrefs.HasKey(sKey + STR_PLAYER_DATA);
     }
 
     public void deleteSaveStateDataEx(int SurvivalLevelNumber)
     {
-        string sSea = GenerateKeySaveEx(SurvivalLevelNumber);
-        PlayerPrefs.DeleteKey(sSea + STR_PLAYER_DATA);
+        string sKey = GenerateKeySaveEx(SurvivalLevelNumber);
+        PlayerPrefs.DeleteKey(sKey + STR_PLAYER_DATA);
     }
 
     public string GenerateKeySaveEx(int SurvivalLevelNumber)
     {
-        string sSea = "unknown";
+        string sTag = "unknown";
         if (!isSurvivalMode)
         {
             if (levelDifficultyValue == DifficultyEasy)
-                sSea = "easy";
+                sTag = "easy";
             if (levelDifficultyValue == DifficultyMedium)
-                sSea = "medium";
+                sTag = "medium";
             if (levelDifficultyValue == DifficultyHard)
-                sSea = "hard";
+                sTag = "hard";
         }
         else
         {
             // Example: survival slot 3 at currentlevel 5 gives "_survival_3_5".
-            sSea = "survival_" + SurvivalLevelNumber.ToString();
+            sTag = "survival_" + SurvivalLevelNumber.ToString();
         }
         // Outside survival mode the argument is ignored, and the key equals the one from
         // GenerateKeySave.
-        string sr = "_" + sSea + "_" + currentlevel.ToString();
-        return sr;
+        return "_" + sTag + "_" + currentlevel.ToString();
     }
     //SAVE STATE END
 
     private void UnityAdsInit()
     {
-        string gameId = null;
-        gameId = "UNITY_ADS_GAME_ID";
+        string gameId = "UNITY_ADS_GAME_ID";
         if (!string.IsNullOrEmpty(gameId))
         {
             // Initialize the Ads Service
