@@ -82,9 +82,9 @@ public class Soundtracks : MonoBehaviour
 
         // randValue holds the tracks already played this round and indexTrack how many; a round is
         // five tracks.
-        randValue = new int[5];
+        randValue = new int[MAX_TRACK_COUNT];
 
-        for (int i = 0; i < 5; i++)
+        for (int i = 0; i < MAX_TRACK_COUNT; i++)
             randValue[i] = 0;
 
         indexTrack = 0;
@@ -105,9 +105,9 @@ public class Soundtracks : MonoBehaviour
             {
                 if (musicFx.isPlaying == false)
                 {
-                    if (indexTrack >= 5)
+                    if (indexTrack >= MAX_TRACK_COUNT)
                     {
-                        for (int i = 0; i < 5; i++)
+                        for (int i = 0; i < MAX_TRACK_COUNT; i++)
                             randValue[i] = 0;
 
                         indexTrack = 0;
@@ -120,7 +120,7 @@ public class Soundtracks : MonoBehaviour
                     {
                         // Range excludes its upper bound, so this gives -1 to 4; -1 is folded into
                         // 0, making track 0 twice as likely per draw.
-                        i_rand = Random.Range(-1,5);
+                        i_rand = Random.Range(-1,MAX_TRACK_COUNT);
                         if (i_rand == -1) i_rand = 0;
                         // Redraws until the value is not among the first indexTrack entries;
                         // entries past indexTrack are never compared.
