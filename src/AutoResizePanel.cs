@@ -350,8 +350,8 @@ public class AutoResizePanel : MonoBehaviour
 		setPosPanelStatic(Plate, rWSave, 0.56485280f, Z_RIGHT_PANEL - 0.1f);
 		
 		setPosPanelStatic(Button_Sale, rWSave+0 , 0.25f, Z_RIGHT_PANEL - 0.1f);
-	 	setPosPanelStatic(progressUpgrade, rWSave-(float)0.08, 0.12f, Z_RIGHT_PANEL - 0.1f);
-	 	setPosPanelStatic(progressUpgradeBorder, rWSave-(float)0.08, 0.12f, Z_RIGHT_PANEL - 0.2f);
+	 	setPosPanelStatic(progressUpgrade, rWSave-0.08f, 0.12f, Z_RIGHT_PANEL - 0.1f);
+	 	setPosPanelStatic(progressUpgradeBorder, rWSave-0.08f, 0.12f, Z_RIGHT_PANEL - 0.2f);
 	 	setPosPanelStatic(Button_Upgrade, rWSave+0 , -0.02f, Z_RIGHT_PANEL - 0.1f);
 	 	setPosPanelStatic(Button_Activate,rWSave+0 , -0.21f, Z_RIGHT_PANEL - 0.1f);
 	 	setPosPanelStatic(Button_Nearest, rWSave+0 , -0.40f, Z_RIGHT_PANEL - 0.1f);
@@ -363,7 +363,7 @@ public class AutoResizePanel : MonoBehaviour
 	  	setPosPanelStatic(labelTowerInfo,   rWSave-18 , 0.45f, Z_DETAIL_PANEL - 0.3f);
 	 	setPosPanelStatic(PlateInfo,   rWSave-11 , 0.45f, Z_DETAIL_PANEL);
 
-	 	setPosPanelStatic(labelTowerName,   rWSave-(float)0.10 , 0.54f, Z_RIGHT_PANEL - 0.2f);
+	 	setPosPanelStatic(labelTowerName,   rWSave-0.10f , 0.54f, Z_RIGHT_PANEL - 0.2f);
 	 	setPosPanelStatic(labelSale	,   rWSave+0 , 0.24f, Z_RIGHT_PANEL - 0.2f);
 	 	setPosPanelStatic(labelUpgrade,   rWSave+0 , -0.03f, Z_RIGHT_PANEL - 0.2f);
 	 	setPosPanelStatic(labelActivate,  rWSave+0 , -0.22f, Z_RIGHT_PANEL - 0.2f);
