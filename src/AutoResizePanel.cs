@@ -185,11 +185,9 @@ public class AutoResizePanel : MonoBehaviour
         
         // Both buttons are found and wired to the engine before they are deactivated below,
         // because Find cannot see them afterwards.
-        tk2dButton tempButton_ButtonGetHealth = GameObject.Find("ButtonGetHealth").GetComponent<tk2dButton>();
-        tempButton_ButtonGetHealth.targetObject = EngineGameObject;
+        GameObject.Find("ButtonGetHealth").GetComponent<tk2dButton>().targetObject = EngineGameObject;
 
-        tk2dButton tempButton_ButtonGetMoney = GameObject.Find("ButtonGetMoney").GetComponent<tk2dButton>();
-        tempButton_ButtonGetMoney.targetObject = EngineGameObject;
+        GameObject.Find("ButtonGetMoney").GetComponent<tk2dButton>().targetObject = EngineGameObject;
 
 
         ButtonGetMoney.gameObject.SetActive(false);
