@@ -403,9 +403,9 @@ public class AutoResizePanel : MonoBehaviour
 		// The screen ratio is compared with 1.3, and ratios from 1.2 to 1.4 (4:3 is 1.333) get the
 		// tighter layout. For example, 1024x768 gives |1.333 - 1.3| = 0.033 < 0.1, while 16:9
 		// gives 0.478.
-		float rw100 = (float)Screen.width / (float)Screen.height;
-		rw100 = Mathf.Abs(rw100 - 1.3f);
-		if (rw100 < 0.1f)
+		float ratioDeviation = (float)Screen.width / (float)Screen.height;
+		ratioDeviation = Mathf.Abs(ratioDeviation - 1.3f);
+		if (ratioDeviation < 0.1f)
 		{
 			setPosPanelStatic	(Button_Wave		, rWGUI - 6f,  Y_DOWN_PANEL, 1f, downButtonSizeCollider);
 			setPosPanelStatic	(Button_Pause		, rWGUI - 4f,  Y_DOWN_PANEL, 1f, downButtonSizeCollider);
@@ -422,7 +422,7 @@ public class AutoResizePanel : MonoBehaviour
 			setPosPanelStatic	(Button_Options		, rWGUI + 0,  Y_DOWN_PANEL, 1f, downButtonSizeCollider);
 		}
 		
-		if (rw100 < 0.1f)
+		if (ratioDeviation < 0.1f)
 		{
 			// Tower buttons start 1.4 units in from the left edge and step 2 units apart. Bomber
 			// gets an extra 0.2 gap, and each label shares its button's x.
