@@ -133,8 +133,4 @@ public class GameSceneLanguage : MonoBehaviour
 	public string csTOWER_INFO_HOWITZER = "Mortar";
 
 	public string csTOWER_INFO_TORNADO = "Tornado X";
-
-	public GameSceneLanguage()
-	{
-	}
 }
