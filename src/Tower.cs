@@ -356,7 +356,7 @@ public class Tower : MonoBehaviour
 		maxUpdateProgress = 0;
 		counterUpdateProgress = 0;
 		
-		typeSearchTarget = 1;
+		typeSearchTarget = TYPE_SEARCH_TARGET_DISTANCE;
 		currentPipe = 0;
 		TimeIceFlame = 0;
 		CountShots = 0;
@@ -372,7 +372,7 @@ public class Tower : MonoBehaviour
 		isRemove = false;
 		UpgradeStage = -1;
 		MaxUpgradeValue = 4;
-		isUpgrade = 0;
+		isUpgrade = UPGRADE_STATUS_FREE;
 		
 		isBusy = false;
 		isRotate = false;
@@ -402,7 +402,7 @@ public class Tower : MonoBehaviour
 		
 		switch(UnitType)
 		{
-		case 101: 
+		case TOWER_MACHINE_GUN: 
 			W_Shadow = 53;
 			H_Shadow = 72;
 			
@@ -449,7 +449,7 @@ public class Tower : MonoBehaviour
 			isRotateTower = true;
 			
 			break;
-		case 107: 
+		case TOWER_LAZER: 
 			W_Shadow = 64;
 			H_Shadow = 77;
 			
@@ -496,7 +496,7 @@ public class Tower : MonoBehaviour
 			isRotateTower = true;
 			
 			break;
-		case 102: 
+		case TOWER_ROCKET_LAUNCHER: 
 			W_Shadow = 51;
 			H_Shadow = 90;
 			UnitName = gEngine.csTOWER_ROCKET_LAUNCHER;
@@ -534,7 +534,7 @@ public class Tower : MonoBehaviour
 			isRotateTower = true;
 			
 			break;
-		case 108: 
+		case TOWER_TORNADO: 
 			W_Shadow = 89;
 			H_Shadow = 105;
 			UnitName = gEngine.csTOWER_TORNADO;
@@ -572,7 +572,7 @@ public class Tower : MonoBehaviour
 			isRotateTower = true;
 			
 			break;
-		case 106: 
+		case TOWER_HOWITZER: 
 			W_Shadow = 62;
 			H_Shadow = 169;
 			UnitName = gEngine.csTOWER_HOWITZER;
@@ -610,7 +610,7 @@ public class Tower : MonoBehaviour
 			isRotateTower = true;
 			
 			break;
-		case 105: 
+		case TOWER_FLAMETHROWER: 
 			W_Shadow = 59;
 			H_Shadow = 88;
 			
@@ -655,7 +655,7 @@ public class Tower : MonoBehaviour
 			isRotateTower = true;
 			
 			break;
-		case 104: 
+		case TOWER_LIGHTNING: 
 			W_Shadow = 61;
 			H_Shadow = 59;
 			
@@ -703,7 +703,7 @@ public class Tower : MonoBehaviour
 				isRotateTower = false;
 			
 			break;
-		case 103:
+		case TOWER_NITROGEN:
 			W_Shadow = 69;
 			H_Shadow = 93;
 			
@@ -928,19 +928,19 @@ public class Tower : MonoBehaviour
 		
 		switch(UnitType)
 		{
-		case 102: 
-		case 106: 
+		case TOWER_ROCKET_LAUNCHER: 
+		case TOWER_HOWITZER: 
 			FireInterval = (int)FireInterval / 5;
 			break;
-		case 101: 
-		case 104: 
-		case 107: 
+		case TOWER_MACHINE_GUN: 
+		case TOWER_LIGHTNING: 
+		case TOWER_LAZER: 
 			PowerCurrent = PowerCurrent * 4;
 			break;
-		case 103: 
+		case TOWER_NITROGEN: 
 			TimeIceFlame = (int)TimeIceFlame * 4;
 			break;
-		case 105: 
+		case TOWER_FLAMETHROWER: 
 			TimeIceFlame = (int)TimeIceFlame * 4;
 			PowerCurrent = PowerCurrent * 10;
 			break;
@@ -1232,7 +1232,7 @@ public class Tower : MonoBehaviour
 		{
 			// The upgrade label fades by 0.01 alpha per frame, so it is cleared after about 100
 			// frames.
-			if (isUpgrade == 0 && labelUpgradeStatus.text.Length != 0) 
+			if (isUpgrade == UPGRADE_STATUS_FREE && labelUpgradeStatus.text.Length != 0) 
 			{
 				labelUpgradeStatus.color = new Color(0.921568632f, 0.8627451f, 0.5607844f, labelUpgradeStatusAlpha);
 				
@@ -1288,7 +1288,7 @@ public class Tower : MonoBehaviour
 				
 				
 				switch (UnitType) {
-				case 101: 
+				case TOWER_MACHINE_GUN: 
 					if (isLightningStatus == 1) {
 						isLightningStatus = 2;
 						
@@ -1319,7 +1319,7 @@ public class Tower : MonoBehaviour
 						isLightningStatus = 0;
 					}
 					break;
-				case 107: 
+				case TOWER_LAZER: 
 					if (isLightningStatus == 1) {
 						isLightningStatus = 2;
 						Vector3 p1 = new Vector3(lightningPoints[0].x / scalePoints, lightningPoints[0].y / scalePoints, Z_LAYER_LIGHTNING);
@@ -1343,7 +1343,7 @@ public class Tower : MonoBehaviour
 						isLightningStatus = 0;
 					}
 					break;
-				case 104: 
+				case TOWER_LIGHTNING: 
 					if (isLightningStatus == 1) {
 						isLightningStatus = 2;
 						if (lightningPointsCount == 2) {
@@ -1638,7 +1638,7 @@ public class Tower : MonoBehaviour
 		UnitEnemy unitEnemyTargetNew = null;
 		
 		switch (typeSearchTarget) {
-		case 1:
+		case TYPE_SEARCH_TARGET_DISTANCE:
 			if (UnitType == TOWER_LIGHTNING) {
 				unitEnemyTargetNew = searchTowerTargetNearest();
 			}else{
@@ -1651,7 +1651,7 @@ public class Tower : MonoBehaviour
 				}
 			}
 			break;
-		case 2: 
+		case TYPE_SEARCH_TARGET_STRONG: 
 			if (UnitType == TOWER_ROCKET_LAUNCHER || UnitType == TOWER_LAZER) {
 				unitEnemyTargetNew = searchTowerTargetStrongAir(true);
 			}
@@ -1660,7 +1660,7 @@ public class Tower : MonoBehaviour
 				unitEnemyTargetNew = searchTowerTargetStrong(true);
 			}
 			break;
-		case 3: 
+		case TYPE_SEARCH_TARGET_WEAK: 
 			if (UnitType == TOWER_ROCKET_LAUNCHER || UnitType == TOWER_LAZER) {
 				unitEnemyTargetNew = searchTowerTargetStrongAir(false);
 			}
@@ -1678,7 +1678,7 @@ public class Tower : MonoBehaviour
 	/// parks whenever it is false.
 	/// </summary>
 	private bool isGameWork(){
-		if( Time.deltaTime != 0 && Time.deltaTime <= 1.0f && isInitComplete && !gEngine.isPause && !gEngine.isOptions && isEnable && !isDelete && !isRemove && isUpgrade == 0) 
+		if( Time.deltaTime != 0 && Time.deltaTime <= 1.0f && isInitComplete && !gEngine.isPause && !gEngine.isOptions && isEnable && !isDelete && !isRemove && isUpgrade == UPGRADE_STATUS_FREE) 
 		{ 
 			return true;
 		}else{
@@ -2094,22 +2094,22 @@ public class Tower : MonoBehaviour
 			this.PowerCurrent = PowerFull;
 			
 			switch (UnitType) {
-			case 101 : 
+			case TOWER_MACHINE_GUN : 
 				animationName = "TOWER_MACHINE_GUN_" + UpgradeStage;
 				break;
-			case 106 : 
+			case TOWER_HOWITZER : 
 				animationName = "TOWER_HOWITZER_" + UpgradeStage;
 				break;
-			case 104 : 
+			case TOWER_LIGHTNING : 
 				animationName = "TOWER_LIGHTNING_" + UpgradeStage;
 				break;
-			case 107 : 
+			case TOWER_LAZER : 
 				animationName = "TOWER_LAZER_" + UpgradeStage;
 				break;
-			case 103 : 
+			case TOWER_NITROGEN : 
 				animationName = "TOWER_NITROGEN_" + UpgradeStage;
 				break;
-			case 108 : 
+			case TOWER_TORNADO : 
 				animationName = "TOWER_TORNADO_" + UpgradeStage;
 				break;
 			}
@@ -2759,7 +2759,7 @@ public class Tower : MonoBehaviour
 		
 		switch (UnitType) 
 		{
-		case 101: 
+		case TOWER_MACHINE_GUN: 
 			unitEnemyTarget.typeSourceUnit = UnitType;
 			
 			unitEnemyTarget.SendMessage("SubHealthUnitEnemy", PowerCurrent);
@@ -2858,7 +2858,7 @@ public class Tower : MonoBehaviour
 			}
 			
 			break;
-		case 107: 
+		case TOWER_LAZER: 
 			unitEnemyTarget.typeSourceUnit = UnitType;
 			
 			// Laser damage is continuous, applied every tick and scaled by game speed.
@@ -2891,7 +2891,7 @@ public class Tower : MonoBehaviour
 				flareEffect1.Play();
 			}
 			break;
-		case 106: 
+		case TOWER_HOWITZER: 
 			Vector2 direction = unitEnemyTarget.centerFloat - centerFloat;
 			float directionL = Mathf.Sqrt(direction.x * direction.x + direction.y * direction.y);
 			float radiusWeapon = 40;
@@ -2915,7 +2915,7 @@ public class Tower : MonoBehaviour
 			weapon.TargetCoordinateFloat = unitEnemyTarget.centerFloat;
 			weapon.Init(gEngine, UnitType, isEnableAbility, WeaponVelosity, FireRadiusWeapon, FireRadius, PowerCurrent, PowerRadius);
 			break;
-		case 102: 
+		case TOWER_ROCKET_LAUNCHER: 
 			// Burst control: countTimer counts down the shots left. Between shots the cooldown is
 			// short, (int)(90 / 1.5 / 10) = 6 ticks. After the last shot the full FireInterval set
 			// above stays.
@@ -2999,7 +2999,7 @@ public class Tower : MonoBehaviour
 
 			weapon_FLAMETHROWER.Init(gEngine, UnitType, isEnableAbility, WeaponVelosity, FireRadiusWeapon, FireRadius, PowerCurrent, PowerRadius);
 			break;
-		case 108: 
+		case TOWER_TORNADO: 
 			if (countTimer == 0) {
 				countTimer = CountShots;
 			}
@@ -3110,7 +3110,7 @@ public class Tower : MonoBehaviour
 			
 			weapon_TORNADON.Init(gEngine, UnitType, isEnableAbility, WeaponVelosity, FireRadiusWeapon, FireRadius, PowerCurrent, PowerRadius);
 			break;
-		case 105: 
+		case TOWER_FLAMETHROWER: 
 			// Burning cancels any freeze on the unit, and freezing calls flameTowerStop below, so
 			// the two effects do not stack.
 			if (unitEnemyTarget.delayCounter != 0)
@@ -3170,7 +3170,7 @@ public class Tower : MonoBehaviour
 				}
 			}
 			break;
-		case 103:
+		case TOWER_NITROGEN:
 			unitEnemyTarget.delayFactorCurrent = frozenVelosity;
 			unitEnemyTarget.delayCounter = TimeIceFlame;
 			unitEnemyTarget.flameTowerStop();
@@ -3209,7 +3209,7 @@ public class Tower : MonoBehaviour
 				}
 			}
 			break;
-		case 104: 
+		case TOWER_LIGHTNING: 
 			Vector2 HITPOINT1_;
 			HITPOINT1_ = new Vector2(unitEnemyTarget.centerFloat.x + UnityEngine.Random.Range(-3, 4), unitEnemyTarget.centerFloat.y + UnityEngine.Random.Range(-3, 4));
 			
@@ -3430,9 +3430,9 @@ public class Tower : MonoBehaviour
 		if (unitEnemyFire.HealthCurrent <= EPSILON) 
 		{
 			switch (UnitType) {
-			case 101:
-			case 104:
-			case 107:
+			case TOWER_MACHINE_GUN:
+			case TOWER_LIGHTNING:
+			case TOWER_LAZER:
 				if (sndFire != null && sndFire.isPlaying)
 				{
 					sndFire.Stop();
