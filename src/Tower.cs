@@ -416,14 +416,14 @@ public class Tower : MonoBehaviour
 			
 			
 			UnitName = gEngine.csTOWER_MACHINE_GUN;
-			Price = UNIT_TYPE_AIR_FIGHTER_2 + PriceRandomProtect;
+			Price = 20 + PriceRandomProtect;
 			baseRadius = 32f;
 			
 			animationName = "TOWER_MACHINE_GUN_0";
 			towerMountName = "MACHINE GUN_MOUNT";
 			towerName = "MACHINE GUN_UPGRADE_";
 			
-			PowerView = TOWER_TYPE_BASE;
+			PowerView = 100;
 			
 			FireRadius = 240f;
 			FireRadiusInside = 0;
@@ -460,7 +460,7 @@ public class Tower : MonoBehaviour
 			}
 			
 			UnitName = gEngine.csTOWER_LAZER;
-			Price = TIME_FLAME_NOT_FOUND_TARGET + PriceRandomProtect;
+			Price = 40 + PriceRandomProtect;
 			baseRadius = 32f;
 			
 			
@@ -614,9 +614,9 @@ public class Tower : MonoBehaviour
 			W_Shadow = 59;
 			H_Shadow = 88;
 			
-			this.particleFlamethrower.transform.position = new Vector3( this.particleFlamethrower.transform.position.x, this.particleFlamethrower.transform.position.y, STREAK_WIDTH_UNIT_DEFAULT );
+			this.particleFlamethrower.transform.position = new Vector3( this.particleFlamethrower.transform.position.x, this.particleFlamethrower.transform.position.y, 10f );
 			this.particleFlamethrower.Play();
-			this.particleFlamethrowerSmoke.transform.position = new Vector3( this.particleFlamethrowerSmoke.transform.position.x, this.particleFlamethrowerSmoke.transform.position.y, STREAK_WIDTH_UNIT_DEFAULT); 
+			this.particleFlamethrowerSmoke.transform.position = new Vector3( this.particleFlamethrowerSmoke.transform.position.x, this.particleFlamethrowerSmoke.transform.position.y, 10f); 
 			this.particleFlamethrowerSmoke.Play();
 			UnitName = gEngine.csTOWER_FLAMETHROWER;
 			Price = 120 + PriceRandomProtect;
@@ -707,9 +707,9 @@ public class Tower : MonoBehaviour
 			W_Shadow = 69;
 			H_Shadow = 93;
 			
-			this.particleFlamethrower.transform.position = new Vector3( this.particleFlamethrower.transform.position.x, this.particleFlamethrower.transform.position.y, STREAK_WIDTH_UNIT_DEFAULT );
+			this.particleFlamethrower.transform.position = new Vector3( this.particleFlamethrower.transform.position.x, this.particleFlamethrower.transform.position.y, 10f );
 			this.particleFlamethrower.Play();
-			this.particleFlamethrowerSmoke.transform.position = new Vector3( this.particleFlamethrowerSmoke.transform.position.x, this.particleFlamethrowerSmoke.transform.position.y, STREAK_WIDTH_UNIT_DEFAULT); 
+			this.particleFlamethrowerSmoke.transform.position = new Vector3( this.particleFlamethrowerSmoke.transform.position.x, this.particleFlamethrowerSmoke.transform.position.y, 10f); 
 			this.particleFlamethrowerSmoke.Play();
 			
 			UnitName = gEngine.csTOWER_NITROGEN;
@@ -2927,7 +2927,7 @@ public class Tower : MonoBehaviour
 				countTimer--;
 				
 				if (countTimer != 0) {
-					FireCounter = (int)(FireInterval / TOWER_SPY_RADIUS_COEFF / STREAK_WIDTH_UNIT_DEFAULT);
+					FireCounter = (int)(FireInterval / 1.5f / 10);
 				}
 			}
 			
@@ -3009,7 +3009,7 @@ public class Tower : MonoBehaviour
 				
 				if (countTimer != 0) {
 					// The tornado burst gap is (int)(270 / 1.5 / 18) = 10 ticks.
-					FireCounter = (int)(FireInterval / TOWER_SPY_RADIUS_COEFF / 18);
+					FireCounter = (int)(FireInterval / 1.5f / 18);
 				}
 			}
 			
@@ -3541,10 +3541,10 @@ public class Tower : MonoBehaviour
 		COUNT_NODES_POINT = 1;
 		COUNT_LEVEL_LIGHTNING = 6;
 		LENGTH_LIGHTNING = MAX_LENGTH_LIGHTNING;
-		MAX_WIDTH_LIGHTNING = UNIT_TYPE_BOSS_3;
+		MAX_WIDTH_LIGHTNING = 25;
 		
 		if (L > 50) {
-			MAX_WIDTH_LIGHTNING = UNIT_TYPE_BOSS_3;
+			MAX_WIDTH_LIGHTNING = 25;
 		}
 		
 		// Bolt width grows with its length relative to half the fire radius. For example, L = 200,
