@@ -930,7 +930,7 @@ public class Tower : MonoBehaviour
 		{
 		case TOWER_ROCKET_LAUNCHER: 
 		case TOWER_HOWITZER: 
-			FireInterval = (int)FireInterval / 5;
+			FireInterval = FireInterval / 5;
 			break;
 		case TOWER_MACHINE_GUN: 
 		case TOWER_LIGHTNING: 
@@ -938,10 +938,10 @@ public class Tower : MonoBehaviour
 			PowerCurrent = PowerCurrent * 4;
 			break;
 		case TOWER_NITROGEN: 
-			TimeIceFlame = (int)TimeIceFlame * 4;
+			TimeIceFlame = TimeIceFlame * 4;
 			break;
 		case TOWER_FLAMETHROWER: 
-			TimeIceFlame = (int)TimeIceFlame * 4;
+			TimeIceFlame = TimeIceFlame * 4;
 			PowerCurrent = PowerCurrent * 10;
 			break;
 		}
@@ -3492,8 +3492,7 @@ public class Tower : MonoBehaviour
 	private float getDirectionUnitTarget(UnitEnemy unitTarget)
 	{
 		Vector2 A = unitTarget.centerFloat - centerFloat;
-		float direction = GetAngel(A.x, A.y) + M_PI;
-		return direction;
+		return GetAngel(A.x, A.y) + M_PI;
 	}
 	/// <summary>
 	/// FireRadius and FireRadiusInside are stored doubled, so the distance is doubled here. The
@@ -3603,9 +3602,7 @@ public class Tower : MonoBehaviour
 		float KYN = -KY;
 		float KXN = KX;
 		
-		int CountLightningLocal = CountLightning;
-		
-		if (levelEnclosure < CountLightningLocal) 
+		if (levelEnclosure < CountLightning) 
 		{
 			int mixSum = UnityEngine.Random.RandomRange(0, COUNT_NODES_POINT) + 1;
 			for (int h = 0; h < mixSum; h++) 
@@ -3614,8 +3611,8 @@ public class Tower : MonoBehaviour
 				// 0..47 of 64.
 				int lightningPos = UnityEngine.Random.RandomRange(0, LENGTH_LIGHTNING - LENGTH_LIGHTNING / 4);
 				
-				int _x = (int)(lightningPos * KX + (int)Np[lightningPos] * KYN + startPoint.x);
-				int _y = (int)(lightningPos * KY + (int)Np[lightningPos] * KXN + startPoint.y);
+				int _x = (int)(lightningPos * KX + Np[lightningPos] * KYN + startPoint.x);
+				int _y = (int)(lightningPos * KY + Np[lightningPos] * KXN + startPoint.y);
 				
 				MWC = maxWidthCurrent / Mathf.Pow(2f, levelEnclosure);
 				// Branches use a floor of 2 rather than 1, so the end of the branch can still land
@@ -3630,7 +3627,7 @@ public class Tower : MonoBehaviour
 				int x1_ = (int)(endPoint.x + MWC * KYN);
 				int y1_ = (int)(endPoint.y + MWC * KXN);
 				
-				lightningDraw(new Vector2(_x, _y), new Vector2(x1_, y1_), levelEnclosure + 1, CountLightningLocal, this.lineTrace1);
+				lightningDraw(new Vector2(_x, _y), new Vector2(x1_, y1_), levelEnclosure + 1, CountLightning, this.lineTrace1);
 			}
 		}
 		
