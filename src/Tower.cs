@@ -3674,7 +3674,7 @@ public class Tower : MonoBehaviour
 		
 		// Near-vertical vectors skip the division and take +/- PI/2 directly, so a tiny ax cannot
 		// blow up ay / ax.
-		if (absf (ax) > 0.0001f) {
+		if (absf (ax) > EPSILON) {
 			
 			a = ay / ax;
 			
