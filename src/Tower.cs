@@ -2931,11 +2931,11 @@ public class Tower : MonoBehaviour
 				}
 			}
 			
-			GameObject weaponObject_FLAMETHROWER = (GameObject)Instantiate( weaponPrefab, new Vector3(myTransform.position.x, myTransform.position.y, -6f), Quaternion.identity );
-			weaponObject_FLAMETHROWER.transform.parent = this.transform;
-			Weapon weapon_FLAMETHROWER = weaponObject_FLAMETHROWER.GetComponent<Weapon>();
-			weapon_FLAMETHROWER.unitEnemyTarget = unitEnemyTarget;
-			weapon_FLAMETHROWER.TargetCoordinateFloat = unitEnemyTarget.centerFloat;
+			GameObject weaponObject_ROCKET = (GameObject)Instantiate( weaponPrefab, new Vector3(myTransform.position.x, myTransform.position.y, -6f), Quaternion.identity );
+			weaponObject_ROCKET.transform.parent = this.transform;
+			Weapon weapon_ROCKET = weaponObject_ROCKET.GetComponent<Weapon>();
+			weapon_ROCKET.unitEnemyTarget = unitEnemyTarget;
+			weapon_ROCKET.TargetCoordinateFloat = unitEnemyTarget.centerFloat;
 			
 			// The rocket's damage is reserved on the target at launch, so other towers and this
 			// one stop picking it once the rockets in flight suffice.
@@ -2981,11 +2981,11 @@ public class Tower : MonoBehaviour
 
 			switch (currentPipe) {
 			case 0:
-				weapon_FLAMETHROWER.centerFloat = new Vector2(XXX11, YYY11);
+				weapon_ROCKET.centerFloat = new Vector2(XXX11, YYY11);
 				currentPipe++;
 				break;
 			case 1:
-				weapon_FLAMETHROWER.centerFloat = new Vector2(XXX22, YYY22);
+				weapon_ROCKET.centerFloat = new Vector2(XXX22, YYY22);
 				currentPipe = 0;
 				break;
 			}
@@ -2997,7 +2997,7 @@ public class Tower : MonoBehaviour
 			}
 
 
-			weapon_FLAMETHROWER.Init(gEngine, UnitType, isEnableAbility, WeaponVelosity, FireRadiusWeapon, FireRadius, PowerCurrent, PowerRadius);
+			weapon_ROCKET.Init(gEngine, UnitType, isEnableAbility, WeaponVelosity, FireRadiusWeapon, FireRadius, PowerCurrent, PowerRadius);
 			break;
 		case TOWER_TORNADO: 
 			if (countTimer == 0) {
