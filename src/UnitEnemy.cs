@@ -527,9 +527,7 @@ public class UnitEnemy : MonoBehaviour {
 					case UNIT_TYPE_BOSS_2:							// 24
 					case UNIT_TYPE_BOSS_3:							// 25
 					case UNIT_TYPE_BOSS_4:							// 28
-						// GLOBAL_VELOSITY is reused here only as a divisor of 25 for bosses 1 to
-						// 4.
-						delt /= GLOBAL_VELOSITY;
+						delt /= 25.0f;
 						break;
 					default:
 						delt /= 14.0f;
