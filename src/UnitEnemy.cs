@@ -994,17 +994,17 @@ public class UnitEnemy : MonoBehaviour {
 		myTransform.position =  new Vector3(myTransform.position.x, myTransform.position.y, Z_LAYER_BLACK);
 		// Range with integers excludes the upper bound, so mark sprites 1 to 5 and scales from min
 		// to max - 1 percent are chosen.
-		int unitType = UnityEngine.Random.Range(1, 6);
+		int markNumber = UnityEngine.Random.Range(1, 6);
 		int scale = UnityEngine.Random.Range(iScaleMin, iScaleMax);
 		float sc = scale/100.0f;
 		if(sprite){
-			sprite.spriteId = sprite.GetSpriteIdByName("black" + unitType.ToString());
+			sprite.spriteId = sprite.GetSpriteIdByName("black" + markNumber.ToString());
 			sprite.transform.localScale = new Vector3(sc, sc, 1.0f);
 		}
 		// анимация
 		if (spriteAnimate) {
 			spriteAnimate.Stop ();
-			spriteAnimate.spriteId = spriteAnimate.GetSpriteIdByName("black" + unitType.ToString());
+			spriteAnimate.spriteId = spriteAnimate.GetSpriteIdByName("black" + markNumber.ToString());
 			spriteAnimate.transform.localScale = new Vector3(sc, sc, 1.0f);
 		}
 
@@ -1034,16 +1034,16 @@ public class UnitEnemy : MonoBehaviour {
 	public void setBloodDestroy(int iScaleMin, int iScaleMax) {
 		myTransform.position =  new Vector3(myTransform.position.x, myTransform.position.y, Z_LAYER_BLOOD);
 		// Blood sprites are chosen from 1 to 4.
-		int unitType = UnityEngine.Random.Range(1, 5);
+		int bloodNumber = UnityEngine.Random.Range(1, 5);
 		int scale = UnityEngine.Random.Range(iScaleMin, iScaleMax);
 		float sc = scale/100.0f;
 		if(sprite){
-			sprite.spriteId = sprite.GetSpriteIdByName("Soldier_destroy_blood0" + unitType.ToString());
+			sprite.spriteId = sprite.GetSpriteIdByName("Soldier_destroy_blood0" + bloodNumber.ToString());
 			sprite.transform.localScale = new Vector3(sc, sc, 1.0f);
 		}
 		if (spriteAnimate) {
 			spriteAnimate.Stop();
-			spriteAnimate.spriteId = spriteAnimate.GetSpriteIdByName("Soldier_destroy_blood0" + unitType.ToString());
+			spriteAnimate.spriteId = spriteAnimate.GetSpriteIdByName("Soldier_destroy_blood0" + bloodNumber.ToString());
 			spriteAnimate.transform.localScale = new Vector3(sc, sc, 1.0f);
 		}
 		
