@@ -300,7 +300,7 @@ public class UnitEnemy : MonoBehaviour {
 
 		// The effect prefab is expected to hold at least two particle systems, the first being
 		// fire and the second smoke; the switch below indexes them by that order.
-		ParticleSystem[] particleSystems = particleUnitEnemyEffectObject.GetComponentsInChildren<ParticleSystem>() as ParticleSystem[];
+		ParticleSystem[] particleSystems = particleUnitEnemyEffectObject.GetComponentsInChildren<ParticleSystem>();
 		switch (UnitType) {
 			case UNIT_TYPE_SOLDIER:							// 1
 			case UNIT_TYPE_SOLDIER_ARMOR_1:				// 2
