@@ -913,12 +913,12 @@ public class Weapon : MonoBehaviour
 					}
 				}
 
-                SoundExplosion noiseGold = gEngine.GetComponent<SoundExplosion>();
+                SoundExplosion soundExplosion = gEngine.GetComponent<SoundExplosion>();
                 
 				if((gEngine.dataManager.isSound)&&(sndFXExplosion!=null)) 
 				 {	 
                       
-					  if( noiseGold!=null)
+					  if( soundExplosion!=null)
 					  {
 					      
 					  if(gEngine.counterSoundExplosionWeapon < gEngine.maxCounterSoundExplosionWeapon)
@@ -926,21 +926,21 @@ public class Weapon : MonoBehaviour
 						    switch (typeSourceUnit)
                             {
                                 case TOWER_BOMBER:
-                                   sndFXExplosion.clip = noiseGold.SOUND_EXPLOSION_BOMB[Random.Range(0, noiseGold.SOUND_EXPLOSION_BOMB.Length)];
+                                   sndFXExplosion.clip = soundExplosion.SOUND_EXPLOSION_BOMB[Random.Range(0, soundExplosion.SOUND_EXPLOSION_BOMB.Length)];
                                 break;
 
                                 case TOWER_TORNADO:
-                                   sndFXExplosion.clip = noiseGold.SOUND_EXPLOSION_TORNADO[Random.Range(0, noiseGold.SOUND_EXPLOSION_TORNADO.Length)];
+                                   sndFXExplosion.clip = soundExplosion.SOUND_EXPLOSION_TORNADO[Random.Range(0, soundExplosion.SOUND_EXPLOSION_TORNADO.Length)];
 
                                 break;
 
                                 case TOWER_ROCKET_LAUNCHER:
-                                    sndFXExplosion.clip = noiseGold.SOUND_EXPLOSION_ROCKET_LAUNCHER[Random.Range(0, noiseGold.SOUND_EXPLOSION_ROCKET_LAUNCHER.Length)];
+                                    sndFXExplosion.clip = soundExplosion.SOUND_EXPLOSION_ROCKET_LAUNCHER[Random.Range(0, soundExplosion.SOUND_EXPLOSION_ROCKET_LAUNCHER.Length)];
 
                                 break;
 
                                 case TOWER_HOWITZER:
-                                    sndFXExplosion.clip = noiseGold.SOUND_EXPLOSION_HOWITZER[Random.Range(0, noiseGold.SOUND_EXPLOSION_HOWITZER.Length)];
+                                    sndFXExplosion.clip = soundExplosion.SOUND_EXPLOSION_HOWITZER[Random.Range(0, soundExplosion.SOUND_EXPLOSION_HOWITZER.Length)];
 
                                 break;
                             }
