@@ -889,7 +889,7 @@ public class Weapon : MonoBehaviour
 				
 				explosion.setExplosionDestroy(new Vector4(x,y), TOWER_TORNADO, TOWER_TORNADO);	
 				
-				angel+=(2*M_PI/(float)rnd);
+				angel+=(2*M_PI/rnd);
 				
 				}
                     
@@ -1179,7 +1179,7 @@ public class Weapon : MonoBehaviour
            // earlier.
            while (true)
            {
-               if ((bool) sprite && timeStampSprite >= 0.0f)
+               if (sprite && timeStampSprite >= 0.0f)
                {
                    sprite.color = new Color(1.0f, 1.0f, 1.0f, timeStampSprite/TIME_FADE_BLACK_DESTROY);
                    timeStampSprite -= 0.03333333f;
