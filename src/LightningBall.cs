@@ -131,22 +131,22 @@ public class LightningBall : MonoBehaviour
 		this.isDestroy = false;
 		this.isHoming = true;
 		this.unitEnemyTarget = null;
-		GameObject gameObject = GameObject.FindGameObjectWithTag("Engine");
-		if (gameObject != null)
+		GameObject engineObject = GameObject.FindGameObjectWithTag("Engine");
+		if (engineObject != null)
 		{
-			this.gEngine = gameObject.GetComponent<gameEngine>();
+			this.gEngine = engineObject.GetComponent<gameEngine>();
 		}
 		// gEngine is dereferenced here even when no object tagged "Engine" was found, so that tag
 		// must exist in the scene.
 		this.scalePoints = this.gEngine.scalePoints;
 		this.isLightningStatus = 0;
-		LineRenderer[] componentsInChildren = base.GetComponentsInChildren<LineRenderer>();
-		AudioSource[] components = base.GetComponents<AudioSource>();
-		if (components != null && components.Length > 0)
+		LineRenderer[] lineRenders = base.GetComponentsInChildren<LineRenderer>();
+		AudioSource[] sounds = base.GetComponents<AudioSource>();
+		if (sounds != null && sounds.Length > 0)
 		{
 			// Play followed at once by Stop leaves the clip assigned but silent; TowerFire starts
 			// the looping sound only once an arc actually hits something.
-			this.sndFire = components[0];
+			this.sndFire = sounds[0];
 			this.sndFire.clip = this.SOUND_TOWER_FIRE;
 			this.sndFire.Play();
 			this.sndFire.Stop();
@@ -154,12 +154,12 @@ public class LightningBall : MonoBehaviour
 		}
 		// Needs at least six LineRenderer children. lineTrace1 holds side branches, and lineTrace2
 		// to lineTrace6 hold the arcs for up to five targets, in child order.
-		this.lineTrace1 = componentsInChildren[0];
-		this.lineTrace2 = componentsInChildren[1];
-		this.lineTrace3 = componentsInChildren[2];
-		this.lineTrace4 = componentsInChildren[3];
-		this.lineTrace5 = componentsInChildren[4];
-		this.lineTrace6 = componentsInChildren[5];
+		this.lineTrace1 = lineRenders[0];
+		this.lineTrace2 = lineRenders[1];
+		this.lineTrace3 = lineRenders[2];
+		this.lineTrace4 = lineRenders[3];
+		this.lineTrace5 = lineRenders[4];
+		this.lineTrace6 = lineRenders[5];
 		this.FireRadius = tower.FireRadius;
 		this.FireRadiusInside = tower.FireRadiusInside;
 		this.PowerFull = tower.PowerCurrent;
@@ -349,10 +349,10 @@ public class LightningBall : MonoBehaviour
 		}
 		else
 		{
-			Vector2 direction2 = this.TargetCoordinateFloat - this.centerFloat;
-			direction2.Normalize();
-			Vector2 centerFloat2 = this.centerFloat + direction2 * this.Velosity;
-			this.centerFloat = centerFloat2;
+			Vector2 direction = this.TargetCoordinateFloat - this.centerFloat;
+			direction.Normalize();
+			Vector2 centerFloat = this.centerFloat + direction * this.Velosity;
+			this.centerFloat = centerFloat;
 		}
 	}
 
@@ -368,25 +368,25 @@ public class LightningBall : MonoBehaviour
 		}
 		if (this.checkTarget())
 		{
-			bool flag = false;
+			bool isHit = false;
 			if (this.isHoming)
 			{
 				float width = this.unitEnemyTarget.width;
 				float height = this.unitEnemyTarget.height;
 				// Hit radius is a third of the target's diagonal; for a 30 by 40 unit that is 50 /
 				// 3, about 16.7 points.
-				float num = Mathf.Sqrt(width * width + height * height) / 3f;
-				float num2 = Vector2.Distance(this.unitEnemyTarget.centerFloat, this.centerFloat);
-				if (num2 <= num)
+				float hitDistance = Mathf.Sqrt(width * width + height * height) / 3f;
+				float distance = Vector2.Distance(this.unitEnemyTarget.centerFloat, this.centerFloat);
+				if (distance <= hitDistance)
 				{
-					flag = true;
+					isHit = true;
 				}
 			}
 			else if (this.checkR(this.centerFloat, this.TargetCoordinateFloat, this.Velosity + 0.0001f))
 			{
-				flag = true;
+				isHit = true;
 			}
-			if (flag)
+			if (isHit)
 			{
 				this.unitEnemyTarget.typeSourceUnit = 102;
 				this.unitEnemyTarget.SendMessage("SubHealthUnitEnemy", this.PowerCurrent);
@@ -444,16 +444,16 @@ public class LightningBall : MonoBehaviour
 			this.isDestroy = true;
 			this.disableSparksEffect();
 			this.sndFire.Stop();
-			Explosion.EXPLOSION_DATA eXPLOSION_DATA;
-			eXPLOSION_DATA.position = this.centerFloat;
-			eXPLOSION_DATA.typeOfUnit = 102;
-			eXPLOSION_DATA.typeOfTower = 102;
-			this.gEngine.explosion.SendMessage("setExplosionDestroy", eXPLOSION_DATA, SendMessageOptions.DontRequireReceiver);
-			SoundExplosion componentInChildren = base.gameObject.GetComponentInChildren<SoundExplosion>();
-			componentInChildren.isWeapon = true;
+			Explosion.EXPLOSION_DATA explosionData;
+			explosionData.position = this.centerFloat;
+			explosionData.typeOfUnit = 102;
+			explosionData.typeOfTower = 102;
+			this.gEngine.explosion.SendMessage("setExplosionDestroy", explosionData, SendMessageOptions.DontRequireReceiver);
+			SoundExplosion soundExplosion = base.gameObject.GetComponentInChildren<SoundExplosion>();
+			soundExplosion.isWeapon = true;
 			if (this.gEngine.dataManager.isSound)
 			{
-				componentInChildren.SendMessage("playSoundExplosion", 102);
+				soundExplosion.SendMessage("playSoundExplosion", 102);
 			}
 			// The three-second delay lets the explosion sound play before the object is gone.
 			UnityEngine.Object.Destroy(base.gameObject, 3f);
@@ -473,59 +473,59 @@ public class LightningBall : MonoBehaviour
 		}
 		// The arc end is jittered by -3 to +3 points on each axis so repeated strikes don't land
 		// on the same pixel.
-		Vector2 centerFloat = new Vector2(unitEnemy.centerFloat.x + (float)UnityEngine.Random.Range(-3, 4), unitEnemy.centerFloat.y + (float)UnityEngine.Random.Range(-3, 4));
+		Vector2 hitPoint = new Vector2(unitEnemy.centerFloat.x + (float)UnityEngine.Random.Range(-3, 4), unitEnemy.centerFloat.y + (float)UnityEngine.Random.Range(-3, 4));
 		// Every emitter is stopped first, so slots no chained unit uses this step stay dark.
 		this.disableSparksEffect();
-		this.sparksEffect1.transform.position = new Vector3(centerFloat.x / this.scalePoints, centerFloat.y / this.scalePoints, -2f);
+		this.sparksEffect1.transform.position = new Vector3(hitPoint.x / this.scalePoints, hitPoint.y / this.scalePoints, -2f);
 		this.sparksEffect1.emit = true;
 		unitEnemy.typeSourceUnit = this.UnitType;
-		int num = this.DamageCountTargets;
-		int num2 = num;
+		int lightningCount = this.DamageCountTargets;
+		int lastSlot = lightningCount;
 		// With zero extra targets the loops still run up to index 1; the scan below stops right
 		// away, so only the main target is hit.
-		if (num == 0)
+		if (lightningCount == 0)
 		{
-			num2 = 1;
+			lastSlot = 1;
 		}
 		unitEnemy.weightCoefficientOfDamage = 1f;
-		UnitEnemy unitEnemy2 = null;
-		int num3 = 1;
+		UnitEnemy unitEnemyLightning = null;
+		int nextSlot = 1;
 		// Five slots are the main target plus at most four chained ones, so DamageCountTargets
 		// must not exceed 4 or the loops go past the end.
-		UnitEnemy[] array = new UnitEnemy[5];
-		for (int i = 0; i <= num2; i++)
+		UnitEnemy[] targets = new UnitEnemy[5];
+		for (int i = 0; i <= lastSlot; i++)
 		{
-			array[i] = null;
+			targets[i] = null;
 		}
-		array[0] = unitEnemy;
+		targets[0] = unitEnemy;
 		UnitEnemy[] arrayUnitEnemy = this.gEngine.arrayUnitEnemy;
 		for (int j = 0; j < arrayUnitEnemy.Length; j++)
 		{
 			if (!(arrayUnitEnemy[j] == null))
 			{
-				unitEnemy2 = arrayUnitEnemy[j];
-				if (num == 0)
+				unitEnemyLightning = arrayUnitEnemy[j];
+				if (lightningCount == 0)
 				{
 					break;
 				}
-				if (!(unitEnemy2 == unitEnemy))
+				if (!(unitEnemyLightning == unitEnemy))
 				{
-					if (!unitEnemy2.isRemove)
+					if (!unitEnemyLightning.isRemove)
 					{
-						if (!unitEnemy2.isAir)
+						if (!unitEnemyLightning.isAir)
 						{
 							// The doubled distance is compared to FireRadius, so neighbours must
 							// lie within FireRadius / 2 of the main target. That keeps their
 							// weight between 0.5 and 1.
-							if (this.checkFireRadiusUnitTargetEx(unitEnemy2.centerFloat, unitEnemy.centerFloat, this.FireRadius))
+							if (this.checkFireRadiusUnitTargetEx(unitEnemyLightning.centerFloat, unitEnemy.centerFloat, this.FireRadius))
 							{
-								array[num3] = unitEnemy2;
-								num3++;
-								float num4 = Vector2.Distance(unitEnemy.centerFloat, unitEnemy2.centerFloat);
+								targets[nextSlot] = unitEnemyLightning;
+								nextSlot++;
+								float distance = Vector2.Distance(unitEnemy.centerFloat, unitEnemyLightning.centerFloat);
 								// Weight falls off linearly with distance. With FireRadius 100 and
 								// a neighbour 25 away, the weight is 0.75.
-								unitEnemy2.weightCoefficientOfDamage = (this.FireRadius - num4) / this.FireRadius;
-								num--;
+								unitEnemyLightning.weightCoefficientOfDamage = (this.FireRadius - distance) / this.FireRadius;
+								lightningCount--;
 							}
 						}
 					}
@@ -534,72 +534,72 @@ public class LightningBall : MonoBehaviour
 		}
 		// Weights are normalised so the total damage equals PowerCurrent. Main weight 1 plus one
 		// neighbour at 0.75 sums to 1.75, giving 57% and 43%.
-		float num5 = 0f;
-		for (int k = 0; k <= num2; k++)
+		float weightSum = 0f;
+		for (int k = 0; k <= lastSlot; k++)
 		{
-			if (array[k] == null)
+			if (targets[k] == null)
 			{
 				break;
 			}
-			UnitEnemy unitEnemy3 = array[k];
-			num5 += unitEnemy3.weightCoefficientOfDamage;
+			UnitEnemy target = targets[k];
+			weightSum += target.weightCoefficientOfDamage;
 		}
-		for (int l = 0; l <= num2; l++)
+		for (int l = 0; l <= lastSlot; l++)
 		{
-			if (array[l] == null)
+			if (targets[l] == null)
 			{
 				break;
 			}
-			UnitEnemy unitEnemy4 = array[l];
-			unitEnemy4.weightCoefficientOfDamage /= num5;
+			UnitEnemy target = targets[l];
+			target.weightCoefficientOfDamage /= weightSum;
 		}
 		unitEnemy.typeSourceUnit = this.UnitType;
 		unitEnemy.SendMessage("SubHealthUnitEnemy", this.PowerCurrent * unitEnemy.weightCoefficientOfDamage);
-		// num now counts arcs, starting with the one to the main target.
-		num = 1;
+		// lightningCount now counts arcs, starting with the one to the main target.
+		lightningCount = 1;
 		if (this.isLightningStatus == 0)
 		{
 			this.lightningPoints[0] = this.centerFloat;
-			this.lightningPoints[1] = centerFloat;
+			this.lightningPoints[1] = hitPoint;
 		}
-		for (int m = 1; m <= num2; m++)
+		for (int m = 1; m <= lastSlot; m++)
 		{
-			if (array[m] == null)
+			if (targets[m] == null)
 			{
 				break;
 			}
-			UnitEnemy unitEnemy5 = array[m];
-			if (unitEnemy5 != unitEnemy)
+			UnitEnemy target = targets[m];
+			if (target != unitEnemy)
 			{
-				centerFloat = new Vector2(unitEnemy5.centerFloat.x + (float)UnityEngine.Random.Range(-3, 4), unitEnemy5.centerFloat.y + (float)UnityEngine.Random.Range(-3, 4));
-				Vector2 a = new Vector2(unitEnemy.centerFloat.x + (float)UnityEngine.Random.Range(-3, 4), unitEnemy.centerFloat.y + (float)UnityEngine.Random.Range(-3, 4));
-				unitEnemy5.typeSourceUnit = this.UnitType;
-				unitEnemy5.SendMessage("SubHealthUnitEnemy", this.PowerCurrent * unitEnemy5.weightCoefficientOfDamage);
+				hitPoint = new Vector2(target.centerFloat.x + (float)UnityEngine.Random.Range(-3, 4), target.centerFloat.y + (float)UnityEngine.Random.Range(-3, 4));
+				Vector2 arcStart = new Vector2(unitEnemy.centerFloat.x + (float)UnityEngine.Random.Range(-3, 4), unitEnemy.centerFloat.y + (float)UnityEngine.Random.Range(-3, 4));
+				target.typeSourceUnit = this.UnitType;
+				target.SendMessage("SubHealthUnitEnemy", this.PowerCurrent * target.weightCoefficientOfDamage);
 				if (this.isLightningStatus == 0)
 				{
 					// Arc m starts at a jittered point on the main target, so the chained arcs fan
 					// out from it rather than from the ball.
-					this.lightningPoints[m * 2] = a;
-					this.lightningPoints[m * 2 + 1] = centerFloat;
-					num++;
+					this.lightningPoints[m * 2] = arcStart;
+					this.lightningPoints[m * 2 + 1] = hitPoint;
+					lightningCount++;
 				}
 				// Spark emitter m+1 marks chained target m; sparksEffect1 marks the main target.
 				switch (m)
 				{
 				case 1:
-					this.sparksEffect2.transform.position = new Vector3(centerFloat.x / this.scalePoints, centerFloat.y / this.scalePoints, -2f);
+					this.sparksEffect2.transform.position = new Vector3(hitPoint.x / this.scalePoints, hitPoint.y / this.scalePoints, -2f);
 					this.sparksEffect2.emit = true;
 					break;
 				case 2:
-					this.sparksEffect3.transform.position = new Vector3(centerFloat.x / this.scalePoints, centerFloat.y / this.scalePoints, -2f);
+					this.sparksEffect3.transform.position = new Vector3(hitPoint.x / this.scalePoints, hitPoint.y / this.scalePoints, -2f);
 					this.sparksEffect3.emit = true;
 					break;
 				case 3:
-					this.sparksEffect4.transform.position = new Vector3(centerFloat.x / this.scalePoints, centerFloat.y / this.scalePoints, -2f);
+					this.sparksEffect4.transform.position = new Vector3(hitPoint.x / this.scalePoints, hitPoint.y / this.scalePoints, -2f);
 					this.sparksEffect4.emit = true;
 					break;
 				case 4:
-					this.sparksEffect5.transform.position = new Vector3(centerFloat.x / this.scalePoints, centerFloat.y / this.scalePoints, -2f);
+					this.sparksEffect5.transform.position = new Vector3(hitPoint.x / this.scalePoints, hitPoint.y / this.scalePoints, -2f);
 					this.sparksEffect5.emit = true;
 					break;
 				}
@@ -607,7 +607,7 @@ public class LightningBall : MonoBehaviour
 		}
 		if (this.isLightningStatus == 0)
 		{
-			this.lightningPointsCount = num * 2;
+			this.lightningPointsCount = lightningCount * 2;
 			this.isLightningStatus = 1;
 		}
 		// Sound follows the settings flag every step, so muting takes effect even while the ball
@@ -629,23 +629,23 @@ public class LightningBall : MonoBehaviour
 	/// </summary>
 	public UnitEnemy searchTowerTargetNearest(bool isAir)
 	{
-		UnitEnemy[] array;
+		UnitEnemy[] units;
 		if (isAir)
 		{
-			array = this.gEngine.arrayUnitEnemyAir;
+			units = this.gEngine.arrayUnitEnemyAir;
 		}
 		else
 		{
-			array = this.gEngine.arrayUnitEnemy;
+			units = this.gEngine.arrayUnitEnemy;
 		}
-		float num = 0f;
-		float num2 = 0f;
+		float bestProgress = 0f;
+		float bestDistance = 0f;
 		UnitEnemy result = null;
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < units.Length; i++)
 		{
-			if (!(array[i] == null))
+			if (!(units[i] == null))
 			{
-				UnitEnemy unitEnemy = array[i];
+				UnitEnemy unitEnemy = units[i];
 				if (unitEnemy.isAir == isAir)
 				{
 					if (!unitEnemy.isRemove)
@@ -654,21 +654,21 @@ public class LightningBall : MonoBehaviour
 						{
 							if (this.checkFireRadiusUnitTarget(unitEnemy))
 							{
-								float num3 = (float)unitEnemy.counterAir / (float)unitEnemy.controlPoints.Length;
-								if (num == 1f || num < num3)
+								float progress = (float)unitEnemy.counterAir / (float)unitEnemy.controlPoints.Length;
+								if (bestProgress == 1f || bestProgress < progress)
 								{
-									num = num3;
-									float num4 = Vector2.Distance(unitEnemy.centerFloat, this.centerFloat);
+									bestProgress = progress;
+									float distance = Vector2.Distance(unitEnemy.centerFloat, this.centerFloat);
 									// A best distance of 0 means "none yet", so the first
 									// candidate always wins.
-									if (num2 == 0f)
+									if (bestDistance == 0f)
 									{
-										num2 = num4;
+										bestDistance = distance;
 										result = unitEnemy;
 									}
-									if (num4 < num2)
+									if (distance < bestDistance)
 									{
-										num2 = num4;
+										bestDistance = distance;
 										result = unitEnemy;
 									}
 								}
@@ -687,11 +687,11 @@ public class LightningBall : MonoBehaviour
 	/// </summary>
 	private bool checkFireRadiusUnitTarget(UnitEnemy unitTarget)
 	{
-		float num = unitTarget.centerFloat.x - this.centerFloat.x;
-		float num2 = unitTarget.centerFloat.y - this.centerFloat.y;
-		float num3 = Mathf.Sqrt(num * num + num2 * num2);
-		num3 *= 2f;
-		return this.FireRadius >= num3 && this.FireRadiusInside < num3;
+		float dx = unitTarget.centerFloat.x - this.centerFloat.x;
+		float dy = unitTarget.centerFloat.y - this.centerFloat.y;
+		float distance = Mathf.Sqrt(dx * dx + dy * dy);
+		distance *= 2f;
+		return this.FireRadius >= distance && this.FireRadiusInside < distance;
 	}
 
 	/// <summary>
@@ -701,110 +701,110 @@ public class LightningBall : MonoBehaviour
 	/// </summary>
 	private void lightningDraw(Vector2 startPoint, Vector2 endPoint, int levelEnclosure, int CountLightning, LineRenderer lineRender)
 	{
-		float num = endPoint.x - startPoint.x;
-		float num2 = endPoint.y - startPoint.y;
-		float num3 = Mathf.Sqrt(num * num + num2 * num2);
+		float dx = endPoint.x - startPoint.x;
+		float dy = endPoint.y - startPoint.y;
+		float length = Mathf.Sqrt(dx * dx + dy * dy);
 		this.COUNT_NODES_POINT = 1;
 		this.COUNT_LEVEL_LIGHTNING = 6;
 		this.LENGTH_LIGHTNING = 64;
 		this.MAX_WIDTH_LIGHTNING = 40;
-		if (num3 > 50f)
+		if (length > 50f)
 		{
 			this.MAX_WIDTH_LIGHTNING = 20;
 		}
 		// Maximum sideways spread grows with arc length relative to half the fire radius. For a
 		// length of 40 and FireRadius 200, it is 40 * 40 / 100 = 16 points.
-		float num4 = num3 * (float)this.MAX_WIDTH_LIGHTNING / (this.FireRadius / 2f);
-		int[] array = new int[65];
+		float maxWidth = length * (float)this.MAX_WIDTH_LIGHTNING / (this.FireRadius / 2f);
+		int[] offsets = new int[65];
 		for (int i = 0; i <= 64; i++)
 		{
-			array[i] = 0;
+			offsets[i] = 0;
 		}
-		float num5 = num4 / Mathf.Pow(2f, (float)levelEnclosure);
-		if (num5 < 1f)
+		float width = maxWidth / Mathf.Pow(2f, (float)levelEnclosure);
+		if (width < 1f)
 		{
-			num5 = 1f;
+			width = 1f;
 		}
 		// Offset 0 stays 0, so the line leaves startPoint exactly. The far end gets a random
 		// offset, so the bolt need not meet endPoint exactly.
-		array[this.LENGTH_LIGHTNING] = UnityEngine.Random.Range(0, (int)num5) - (int)(num5 / 2f);
+		offsets[this.LENGTH_LIGHTNING] = UnityEngine.Random.Range(0, (int)width) - (int)(width / 2f);
 		for (int j = 0; j < this.COUNT_LEVEL_LIGHTNING; j++)
 		{
-			int num6 = (int)Mathf.Pow(2f, (float)j);
-			for (int k = 0; k < num6; k++)
+			int segments = (int)Mathf.Pow(2f, (float)j);
+			for (int k = 0; k < segments; k++)
 			{
-				float num7 = (float)(k * (this.LENGTH_LIGHTNING / num6) + this.LENGTH_LIGHTNING / num6 / 2);
-				int num8 = (int)num7;
-				int num9 = k * (this.LENGTH_LIGHTNING / num6);
-				int num10 = k * (this.LENGTH_LIGHTNING / num6) + this.LENGTH_LIGHTNING / num6;
-				int num11 = (array[num9] + array[num10]) / 2;
-				int num12 = (int)(num4 / (float)num6) + 1;
-				array[num8] = UnityEngine.Random.Range(0, num12) - num12 / 2 + num11;
+				float middle = (float)(k * (this.LENGTH_LIGHTNING / segments) + this.LENGTH_LIGHTNING / segments / 2);
+				int middleIndex = (int)middle;
+				int leftIndex = k * (this.LENGTH_LIGHTNING / segments);
+				int rightIndex = k * (this.LENGTH_LIGHTNING / segments) + this.LENGTH_LIGHTNING / segments;
+				int average = (offsets[leftIndex] + offsets[rightIndex]) / 2;
+				int spread = (int)(maxWidth / (float)segments) + 1;
+				offsets[middleIndex] = UnityEngine.Random.Range(0, spread) - spread / 2 + average;
 			}
 		}
-		float num13 = (endPoint.x - startPoint.x) / (float)this.LENGTH_LIGHTNING;
-		float num14 = (endPoint.y - startPoint.y) / (float)this.LENGTH_LIGHTNING;
-		// (num15, num16) is the segment step turned 90 degrees; offsets push the line sideways by
-		// whole steps, not by fixed points.
-		float num15 = -num14;
-		float num16 = num13;
+		float stepX = (endPoint.x - startPoint.x) / (float)this.LENGTH_LIGHTNING;
+		float stepY = (endPoint.y - startPoint.y) / (float)this.LENGTH_LIGHTNING;
+		// (normalX, normalY) is the segment step turned 90 degrees; offsets push the line sideways
+		// by whole steps, not by fixed points.
+		float normalX = -stepY;
+		float normalY = stepX;
 		int countLightning = CountLightning;
 		// Branching recurses one level deeper each time and stops once levelEnclosure reaches
 		// CountLightning. All branches draw into lineTrace1, so only the last one drawn stays
 		// visible.
 		if (levelEnclosure < countLightning)
 		{
-			int num17 = UnityEngine.Random.Range(0, this.COUNT_NODES_POINT) + 1;
-			for (int l = 0; l < num17; l++)
+			int branches = UnityEngine.Random.Range(0, this.COUNT_NODES_POINT) + 1;
+			for (int l = 0; l < branches; l++)
 			{
 				// Branches start somewhere in the first three quarters of the bolt, so they never
 				// sprout at its tip.
-				int num18 = UnityEngine.Random.Range(0, this.LENGTH_LIGHTNING - this.LENGTH_LIGHTNING / 4);
-				int x = (int)((float)num18 * num13 + (float)array[num18] * num15 + startPoint.x);
-				int y = (int)((float)num18 * num14 + (float)array[num18] * num16 + startPoint.y);
-				num5 = num4 / Mathf.Pow(2f, (float)levelEnclosure);
+				int branchNode = UnityEngine.Random.Range(0, this.LENGTH_LIGHTNING - this.LENGTH_LIGHTNING / 4);
+				int x = (int)((float)branchNode * stepX + (float)offsets[branchNode] * normalX + startPoint.x);
+				int y = (int)((float)branchNode * stepY + (float)offsets[branchNode] * normalY + startPoint.y);
+				width = maxWidth / Mathf.Pow(2f, (float)levelEnclosure);
 				// Spread is clamped to at least 2 so Random.Range gets a non-empty range.
-				if (num5 < 2f)
+				if (width < 2f)
 				{
-					num5 = 2f;
+					width = 2f;
 				}
-				num5 = (float)UnityEngine.Random.Range(0, (int)num5) - num5 / 2f;
-				int x2 = (int)(endPoint.x + num5 * num15);
-				int y2 = (int)(endPoint.y + num5 * num16);
+				width = (float)UnityEngine.Random.Range(0, (int)width) - width / 2f;
+				int x2 = (int)(endPoint.x + width * normalX);
+				int y2 = (int)(endPoint.y + width * normalY);
 				this.lightningDraw(new Vector2((float)x, (float)y), new Vector2((float)x2, (float)y2), levelEnclosure + 1, countLightning, this.lineTrace1);
 			}
 		}
-		float num19 = 0f;
-		float num20 = 0f;
+		float alongX = 0f;
+		float alongY = 0f;
 		// The first point sits at z -2 and the rest at -4, on the lightning layer.
 		lineRender.SetPosition(0, new Vector3(startPoint.x / this.scalePoints, startPoint.y / this.scalePoints, -2f));
 		for (int m = 0; m < this.LENGTH_LIGHTNING; m++)
 		{
-			num19 += num13;
-			num20 += num14;
-			float num21 = num19 + num15 * (float)array[m];
-			float num22 = num20 + num16 * (float)array[m];
-			Vector2 vector;
-			vector.x = startPoint.x + num21;
-			vector.y = startPoint.y + num22;
-			lineRender.SetPosition(m + 1, new Vector3(vector.x / this.scalePoints, vector.y / this.scalePoints, -4f));
+			alongX += stepX;
+			alongY += stepY;
+			float nodeX = alongX + normalX * (float)offsets[m];
+			float nodeY = alongY + normalY * (float)offsets[m];
+			Vector2 point;
+			point.x = startPoint.x + nodeX;
+			point.y = startPoint.y + nodeY;
+			lineRender.SetPosition(m + 1, new Vector3(point.x / this.scalePoints, point.y / this.scalePoints, -4f));
 		}
 	}
 
 	private bool checkFireRadiusUnitTargetEx(Vector2 Target1, Vector2 Target2, float outRadius)
 	{
-		float num = Target1.x - Target2.x;
-		float num2 = Target1.y - Target2.y;
-		float num3 = Mathf.Sqrt(num * num + num2 * num2);
-		num3 *= 2f;
-		return outRadius >= num3;
+		float dx = Target1.x - Target2.x;
+		float dy = Target1.y - Target2.y;
+		float distance = Mathf.Sqrt(dx * dx + dy * dy);
+		distance *= 2f;
+		return outRadius >= distance;
 	}
 
 	private float getR(Vector2 point1, Vector2 point2)
 	{
-		float num = point1.x - point2.x;
-		float num2 = point1.y - point2.y;
-		return Mathf.Sqrt(num * num + num2 * num2);
+		float dx = point1.x - point2.x;
+		float dy = point1.y - point2.y;
+		return Mathf.Sqrt(dx * dx + dy * dy);
 	}
 
 	private bool checkR(Vector2 point1, Vector2 point2, float r)
