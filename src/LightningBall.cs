@@ -344,15 +344,13 @@ public class LightningBall : MonoBehaviour
 			this.TargetCoordinateFloat = this.unitEnemyTarget.centerFloat;
 			Vector2 direction = this.TargetCoordinateFloat - this.centerFloat;
 			direction.Normalize();
-			Vector2 centerFloat = this.centerFloat + direction * this.Velosity;
-			this.centerFloat = centerFloat;
+			this.centerFloat = this.centerFloat + direction * this.Velosity;
 		}
 		else
 		{
 			Vector2 direction = this.TargetCoordinateFloat - this.centerFloat;
 			direction.Normalize();
-			Vector2 centerFloat = this.centerFloat + direction * this.Velosity;
-			this.centerFloat = centerFloat;
+			this.centerFloat = this.centerFloat + direction * this.Velosity;
 		}
 	}
 
@@ -748,11 +746,10 @@ public class LightningBall : MonoBehaviour
 		// by whole steps, not by fixed points.
 		float normalX = -stepY;
 		float normalY = stepX;
-		int countLightning = CountLightning;
 		// Branching recurses one level deeper each time and stops once levelEnclosure reaches
 		// CountLightning. All branches draw into lineTrace1, so only the last one drawn stays
 		// visible.
-		if (levelEnclosure < countLightning)
+		if (levelEnclosure < CountLightning)
 		{
 			int branches = UnityEngine.Random.Range(0, this.COUNT_NODES_POINT) + 1;
 			for (int l = 0; l < branches; l++)
@@ -771,7 +768,7 @@ public class LightningBall : MonoBehaviour
 				width = (float)UnityEngine.Random.Range(0, (int)width) - width / 2f;
 				int x2 = (int)(endPoint.x + width * normalX);
 				int y2 = (int)(endPoint.y + width * normalY);
-				this.lightningDraw(new Vector2((float)x, (float)y), new Vector2((float)x2, (float)y2), levelEnclosure + 1, countLightning, this.lineTrace1);
+				this.lightningDraw(new Vector2((float)x, (float)y), new Vector2((float)x2, (float)y2), levelEnclosure + 1, CountLightning, this.lineTrace1);
 			}
 		}
 		float alongX = 0f;
