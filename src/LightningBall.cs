@@ -471,7 +471,7 @@ public class LightningBall : MonoBehaviour
 		}
 		// The arc end is jittered by -3 to +3 points on each axis so repeated strikes don't land
 		// on the same pixel.
-		Vector2 hitPoint = new Vector2(unitEnemy.centerFloat.x + (float)UnityEngine.Random.Range(-3, 4), unitEnemy.centerFloat.y + (float)UnityEngine.Random.Range(-3, 4));
+		Vector2 hitPoint = new Vector2(unitEnemy.centerFloat.x + UnityEngine.Random.Range(-3, 4), unitEnemy.centerFloat.y + UnityEngine.Random.Range(-3, 4));
 		// Every emitter is stopped first, so slots no chained unit uses this step stay dark.
 		this.disableSparksEffect();
 		this.sparksEffect1.transform.position = new Vector3(hitPoint.x / this.scalePoints, hitPoint.y / this.scalePoints, -2f);
@@ -569,8 +569,8 @@ public class LightningBall : MonoBehaviour
 			UnitEnemy target = targets[m];
 			if (target != unitEnemy)
 			{
-				hitPoint = new Vector2(target.centerFloat.x + (float)UnityEngine.Random.Range(-3, 4), target.centerFloat.y + (float)UnityEngine.Random.Range(-3, 4));
-				Vector2 arcStart = new Vector2(unitEnemy.centerFloat.x + (float)UnityEngine.Random.Range(-3, 4), unitEnemy.centerFloat.y + (float)UnityEngine.Random.Range(-3, 4));
+				hitPoint = new Vector2(target.centerFloat.x + UnityEngine.Random.Range(-3, 4), target.centerFloat.y + UnityEngine.Random.Range(-3, 4));
+				Vector2 arcStart = new Vector2(unitEnemy.centerFloat.x + UnityEngine.Random.Range(-3, 4), unitEnemy.centerFloat.y + UnityEngine.Random.Range(-3, 4));
 				target.typeSourceUnit = this.UnitType;
 				target.SendMessage("SubHealthUnitEnemy", this.PowerCurrent * target.weightCoefficientOfDamage);
 				if (this.isLightningStatus == 0)
@@ -712,13 +712,13 @@ public class LightningBall : MonoBehaviour
 		}
 		// Maximum sideways spread grows with arc length relative to half the fire radius. For a
 		// length of 40 and FireRadius 200, it is 40 * 40 / 100 = 16 points.
-		float maxWidth = length * (float)this.MAX_WIDTH_LIGHTNING / (this.FireRadius / 2f);
+		float maxWidth = length * this.MAX_WIDTH_LIGHTNING / (this.FireRadius / 2f);
 		int[] offsets = new int[65];
 		for (int i = 0; i <= 64; i++)
 		{
 			offsets[i] = 0;
 		}
-		float width = maxWidth / Mathf.Pow(2f, (float)levelEnclosure);
+		float width = maxWidth / Mathf.Pow(2f, levelEnclosure);
 		if (width < 1f)
 		{
 			width = 1f;
@@ -728,20 +728,20 @@ public class LightningBall : MonoBehaviour
 		offsets[this.LENGTH_LIGHTNING] = UnityEngine.Random.Range(0, (int)width) - (int)(width / 2f);
 		for (int j = 0; j < this.COUNT_LEVEL_LIGHTNING; j++)
 		{
-			int segments = (int)Mathf.Pow(2f, (float)j);
+			int segments = (int)Mathf.Pow(2f, j);
 			for (int k = 0; k < segments; k++)
 			{
-				float middle = (float)(k * (this.LENGTH_LIGHTNING / segments) + this.LENGTH_LIGHTNING / segments / 2);
+				float middle = k * (this.LENGTH_LIGHTNING / segments) + this.LENGTH_LIGHTNING / segments / 2;
 				int middleIndex = (int)middle;
 				int leftIndex = k * (this.LENGTH_LIGHTNING / segments);
 				int rightIndex = k * (this.LENGTH_LIGHTNING / segments) + this.LENGTH_LIGHTNING / segments;
 				int average = (offsets[leftIndex] + offsets[rightIndex]) / 2;
-				int spread = (int)(maxWidth / (float)segments) + 1;
+				int spread = (int)(maxWidth / segments) + 1;
 				offsets[middleIndex] = UnityEngine.Random.Range(0, spread) - spread / 2 + average;
 			}
 		}
-		float stepX = (endPoint.x - startPoint.x) / (float)this.LENGTH_LIGHTNING;
-		float stepY = (endPoint.y - startPoint.y) / (float)this.LENGTH_LIGHTNING;
+		float stepX = (endPoint.x - startPoint.x) / this.LENGTH_LIGHTNING;
+		float stepY = (endPoint.y - startPoint.y) / this.LENGTH_LIGHTNING;
 		// (normalX, normalY) is the segment step turned 90 degrees; offsets push the line sideways
 		// by whole steps, not by fixed points.
 		float normalX = -stepY;
@@ -757,18 +757,18 @@ public class LightningBall : MonoBehaviour
 				// Branches start somewhere in the first three quarters of the bolt, so they never
 				// sprout at its tip.
 				int branchNode = UnityEngine.Random.Range(0, this.LENGTH_LIGHTNING - this.LENGTH_LIGHTNING / 4);
-				int x = (int)((float)branchNode * stepX + (float)offsets[branchNode] * normalX + startPoint.x);
-				int y = (int)((float)branchNode * stepY + (float)offsets[branchNode] * normalY + startPoint.y);
-				width = maxWidth / Mathf.Pow(2f, (float)levelEnclosure);
+				int x = (int)(branchNode * stepX + offsets[branchNode] * normalX + startPoint.x);
+				int y = (int)(branchNode * stepY + offsets[branchNode] * normalY + startPoint.y);
+				width = maxWidth / Mathf.Pow(2f, levelEnclosure);
 				// Spread is clamped to at least 2 so Random.Range gets a non-empty range.
 				if (width < 2f)
 				{
 					width = 2f;
 				}
-				width = (float)UnityEngine.Random.Range(0, (int)width) - width / 2f;
+				width = UnityEngine.Random.Range(0, (int)width) - width / 2f;
 				int x2 = (int)(endPoint.x + width * normalX);
 				int y2 = (int)(endPoint.y + width * normalY);
-				this.lightningDraw(new Vector2((float)x, (float)y), new Vector2((float)x2, (float)y2), levelEnclosure + 1, CountLightning, this.lineTrace1);
+				this.lightningDraw(new Vector2(x, y), new Vector2(x2, y2), levelEnclosure + 1, CountLightning, this.lineTrace1);
 			}
 		}
 		float alongX = 0f;
@@ -779,8 +779,8 @@ public class LightningBall : MonoBehaviour
 		{
 			alongX += stepX;
 			alongY += stepY;
-			float nodeX = alongX + normalX * (float)offsets[m];
-			float nodeY = alongY + normalY * (float)offsets[m];
+			float nodeX = alongX + normalX * offsets[m];
+			float nodeY = alongY + normalY * offsets[m];
 			Vector2 point;
 			point.x = startPoint.x + nodeX;
 			point.y = startPoint.y + nodeY;
