@@ -171,7 +171,7 @@ public class LightningBall : MonoBehaviour
 		this.Velosity = 4f;
 		// centerFloat is in game points; dividing by scalePoints gives world units. The z of -7
 		// keeps the ball on the weapon layer.
-		this.myTransform.position = new Vector3(this.centerFloat.x / this.scalePoints, this.centerFloat.y / this.scalePoints, -7f);
+		this.myTransform.position = new Vector3(this.centerFloat.x / this.scalePoints, this.centerFloat.y / this.scalePoints, Z_LAYER_WEAPON);
 		if (this.SparksEffect1Object != null)
 		{
 			this.sparksEffect1 = this.SparksEffect1Object.GetComponent<ParticleEmitter>();
@@ -236,7 +236,7 @@ public class LightningBall : MonoBehaviour
 			this.lineTrace6.gameObject.SetActive(false);
 			return;
 		}
-		this.myTransform.position = new Vector3(this.centerFloat.x / this.scalePoints, this.centerFloat.y / this.scalePoints, -7f);
+		this.myTransform.position = new Vector3(this.centerFloat.x / this.scalePoints, this.centerFloat.y / this.scalePoints, Z_LAYER_WEAPON);
 		if (this.isLightningStatus == 1)
 		{
 			this.isLightningStatus = 2;
@@ -380,13 +380,13 @@ public class LightningBall : MonoBehaviour
 					isHit = true;
 				}
 			}
-			else if (this.checkR(this.centerFloat, this.TargetCoordinateFloat, this.Velosity + 0.0001f))
+			else if (this.checkR(this.centerFloat, this.TargetCoordinateFloat, this.Velosity + EPSILON))
 			{
 				isHit = true;
 			}
 			if (isHit)
 			{
-				this.unitEnemyTarget.typeSourceUnit = 102;
+				this.unitEnemyTarget.typeSourceUnit = TOWER_ROCKET_LAUNCHER;
 				this.unitEnemyTarget.SendMessage("SubHealthUnitEnemy", this.PowerCurrent);
 				this.isRemove = true;
 				this.unitEnemyTarget = null;
@@ -396,7 +396,7 @@ public class LightningBall : MonoBehaviour
 		{
 			// Once the target is lost, homing stays off for the rest of this ball's life.
 			this.isHoming = false;
-			if (this.checkR(this.centerFloat, this.TargetCoordinateFloat, this.Velosity + 0.0001f))
+			if (this.checkR(this.centerFloat, this.TargetCoordinateFloat, this.Velosity + EPSILON))
 			{
 				this.isRemove = true;
 				this.unitEnemyTarget = null;
@@ -444,14 +444,14 @@ public class LightningBall : MonoBehaviour
 			this.sndFire.Stop();
 			Explosion.EXPLOSION_DATA explosionData;
 			explosionData.position = this.centerFloat;
-			explosionData.typeOfUnit = 102;
-			explosionData.typeOfTower = 102;
+			explosionData.typeOfUnit = TOWER_ROCKET_LAUNCHER;
+			explosionData.typeOfTower = TOWER_ROCKET_LAUNCHER;
 			this.gEngine.explosion.SendMessage("setExplosionDestroy", explosionData, SendMessageOptions.DontRequireReceiver);
 			SoundExplosion soundExplosion = base.gameObject.GetComponentInChildren<SoundExplosion>();
 			soundExplosion.isWeapon = true;
 			if (this.gEngine.dataManager.isSound)
 			{
-				soundExplosion.SendMessage("playSoundExplosion", 102);
+				soundExplosion.SendMessage("playSoundExplosion", TOWER_ROCKET_LAUNCHER);
 			}
 			// The three-second delay lets the explosion sound play before the object is gone.
 			UnityEngine.Object.Destroy(base.gameObject, 3f);
@@ -474,7 +474,7 @@ public class LightningBall : MonoBehaviour
 		Vector2 hitPoint = new Vector2(unitEnemy.centerFloat.x + UnityEngine.Random.Range(-3, 4), unitEnemy.centerFloat.y + UnityEngine.Random.Range(-3, 4));
 		// Every emitter is stopped first, so slots no chained unit uses this step stay dark.
 		this.disableSparksEffect();
-		this.sparksEffect1.transform.position = new Vector3(hitPoint.x / this.scalePoints, hitPoint.y / this.scalePoints, -2f);
+		this.sparksEffect1.transform.position = new Vector3(hitPoint.x / this.scalePoints, hitPoint.y / this.scalePoints, Z_LAYER_SPARKS);
 		this.sparksEffect1.emit = true;
 		unitEnemy.typeSourceUnit = this.UnitType;
 		int lightningCount = this.DamageCountTargets;
@@ -585,19 +585,19 @@ public class LightningBall : MonoBehaviour
 				switch (m)
 				{
 				case 1:
-					this.sparksEffect2.transform.position = new Vector3(hitPoint.x / this.scalePoints, hitPoint.y / this.scalePoints, -2f);
+					this.sparksEffect2.transform.position = new Vector3(hitPoint.x / this.scalePoints, hitPoint.y / this.scalePoints, Z_LAYER_SPARKS);
 					this.sparksEffect2.emit = true;
 					break;
 				case 2:
-					this.sparksEffect3.transform.position = new Vector3(hitPoint.x / this.scalePoints, hitPoint.y / this.scalePoints, -2f);
+					this.sparksEffect3.transform.position = new Vector3(hitPoint.x / this.scalePoints, hitPoint.y / this.scalePoints, Z_LAYER_SPARKS);
 					this.sparksEffect3.emit = true;
 					break;
 				case 3:
-					this.sparksEffect4.transform.position = new Vector3(hitPoint.x / this.scalePoints, hitPoint.y / this.scalePoints, -2f);
+					this.sparksEffect4.transform.position = new Vector3(hitPoint.x / this.scalePoints, hitPoint.y / this.scalePoints, Z_LAYER_SPARKS);
 					this.sparksEffect4.emit = true;
 					break;
 				case 4:
-					this.sparksEffect5.transform.position = new Vector3(hitPoint.x / this.scalePoints, hitPoint.y / this.scalePoints, -2f);
+					this.sparksEffect5.transform.position = new Vector3(hitPoint.x / this.scalePoints, hitPoint.y / this.scalePoints, Z_LAYER_SPARKS);
 					this.sparksEffect5.emit = true;
 					break;
 				}
@@ -648,7 +648,7 @@ public class LightningBall : MonoBehaviour
 				{
 					if (!unitEnemy.isRemove)
 					{
-						if (unitEnemy.HealthCurrent > 0.0001f)
+						if (unitEnemy.HealthCurrent > EPSILON)
 						{
 							if (this.checkFireRadiusUnitTarget(unitEnemy))
 							{
@@ -704,7 +704,7 @@ public class LightningBall : MonoBehaviour
 		float length = Mathf.Sqrt(dx * dx + dy * dy);
 		this.COUNT_NODES_POINT = 1;
 		this.COUNT_LEVEL_LIGHTNING = 6;
-		this.LENGTH_LIGHTNING = 64;
+		this.LENGTH_LIGHTNING = MAX_LENGTH_LIGHTNING;
 		this.MAX_WIDTH_LIGHTNING = 40;
 		if (length > 50f)
 		{
@@ -714,7 +714,7 @@ public class LightningBall : MonoBehaviour
 		// length of 40 and FireRadius 200, it is 40 * 40 / 100 = 16 points.
 		float maxWidth = length * this.MAX_WIDTH_LIGHTNING / (this.FireRadius / 2f);
 		int[] offsets = new int[65];
-		for (int i = 0; i <= 64; i++)
+		for (int i = 0; i <= MAX_LENGTH_LIGHTNING; i++)
 		{
 			offsets[i] = 0;
 		}
@@ -784,7 +784,7 @@ public class LightningBall : MonoBehaviour
 			Vector2 point;
 			point.x = startPoint.x + nodeX;
 			point.y = startPoint.y + nodeY;
-			lineRender.SetPosition(m + 1, new Vector3(point.x / this.scalePoints, point.y / this.scalePoints, -4f));
+			lineRender.SetPosition(m + 1, new Vector3(point.x / this.scalePoints, point.y / this.scalePoints, Z_LAYER_LIGHTNING));
 		}
 	}
 
