@@ -482,198 +482,198 @@ public class LevelData : MonoBehaviour
 
 	/// <summary>
 	/// Finds which levelN component is attached and lets it fill this object's level data. If
-	/// several are attached, the highest number wins, since each later check overwrites num. If
-	/// none is attached, num stays 0 and no level script runs.
+	/// several are attached, the highest number wins, since each later check overwrites
+	/// levelNumber. If none is attached, levelNumber stays 0 and no level script runs.
 	/// </summary>
 	public void LoadLevel(){
 
-        int num = 0;
+        int levelNumber = 0;
 
         var level1 = GetComponent<level1>();
         if (level1 != null)
         {
-            num = 1;
+            levelNumber = 1;
         }
 
         var level2 = GetComponent<level2>();
         if (level2 != null)
         {
-            num = 2;
+            levelNumber = 2;
         }
 
         var level3 = GetComponent<level3>();
         if (level3 != null)
         {
-            num = 3;
+            levelNumber = 3;
         }
 
         var level4 = GetComponent<level4>();
         if (level4 != null)
         {
-            num = 4;
+            levelNumber = 4;
         }
 
         var level5 = GetComponent<level5>();
         if (level5 != null)
         {
-            num = 5;
+            levelNumber = 5;
         }
 
         var level6 = GetComponent<level6>();
         if (level6 != null)
         {
-            num = 6;
+            levelNumber = 6;
         }
 
         var level7 = GetComponent<level7>();
         if (level7 != null)
         {
-            num = 7;
+            levelNumber = 7;
         }
 
         var level8 = GetComponent<level8>();
         if (level8 != null)
         {
-            num = 8;
+            levelNumber = 8;
         }
 
         var level9 = GetComponent<level9>();
         if (level9 != null)
         {
-            num = 9;
+            levelNumber = 9;
         }
 
         var level10 = GetComponent<level10>();
         if (level10 != null)
         {
-            num = 10;
+            levelNumber = 10;
         }
 
         var level11 = GetComponent<level11>();
         if (level11 != null)
         {
-            num = 11;
+            levelNumber = 11;
         }
 
         var level12 = GetComponent<level12>();
         if (level12 != null)
         {
-            num = 12;
+            levelNumber = 12;
         }
 
         var level13 = GetComponent<level13>();
         if (level13 != null)
         {
-            num = 13;
+            levelNumber = 13;
         }
 
         var level14 = GetComponent<level14>();
         if (level14 != null)
         {
-            num = 14;
+            levelNumber = 14;
         }
 
         var level15 = GetComponent<level15>();
         if (level15 != null)
         {
-            num = 15;
+            levelNumber = 15;
         }
 
         var level16 = GetComponent<level16>();
         if (level16 != null)
         {
-            num = 16;
+            levelNumber = 16;
         }
 
         var level17 = GetComponent<level17>();
         if (level17 != null)
         {
-            num = 17;
+            levelNumber = 17;
         }
 
         var level18 = GetComponent<level18>();
         if (level18 != null)
         {
-            num = 18;
+            levelNumber = 18;
         }
 
         var level19 = GetComponent<level19>();
         if (level19 != null)
         {
-            num = 19;
+            levelNumber = 19;
         }
 
         var level20 = GetComponent<level20>();
         if (level20 != null)
         {
-            num = 20;
+            levelNumber = 20;
         }
 
         var level21 = GetComponent<level21>();
         if (level21 != null)
         {
-            num = 21;
+            levelNumber = 21;
         }
 
         var level22 = GetComponent<level22>();
         if (level22 != null)
         {
-            num = 22;
+            levelNumber = 22;
         }
 
         var level23 = GetComponent<level23>();
         if (level23 != null)
         {
-            num = 23;
+            levelNumber = 23;
         }
 
         var level24 = GetComponent<level24>();
         if (level24 != null)
         {
-            num = 24;
+            levelNumber = 24;
         }
 
         var level25 = GetComponent<level25>();
         if (level25 != null)
         {
-            num = 25;
+            levelNumber = 25;
         }
 
         var level26 = GetComponent<level26>();
         if (level26 != null)
         {
-            num = 26;
+            levelNumber = 26;
         }
 
         var level27 = GetComponent<level27>();
         if (level27 != null)
         {
-            num = 27;
+            levelNumber = 27;
         }
 
         var level28 = GetComponent<level28>();
         if (level28 != null)
         {
-            num = 28;
+            levelNumber = 28;
         }
 
         var level29 = GetComponent<level29>();
         if (level29 != null)
         {
-            num = 29;
+            levelNumber = 29;
         }
 
         var level30 = GetComponent<level30>();
         if (level30 != null)
         {
-            num = 30;
+            levelNumber = 30;
         }
 
 
         var level31 = GetComponent<level31>();
         if (level31 != null)
         {
-            num = 31;
+            levelNumber = 31;
         }
 
 
@@ -681,7 +681,7 @@ public class LevelData : MonoBehaviour
 
 
         // Runs after the scan, so only one InitLevelData is ever called.
-        switch (num)
+        switch (levelNumber)
         {
             case 1:
                 level1 level1x = gameObject.GetComponent<level1>();
