@@ -1299,12 +1299,12 @@ public class LevelData : MonoBehaviour
 
 	
 	//Splines
-	void genCatmullRomSplines(Vector2[] points, int num, int segments, Vector2[] vertices)
+	void genCatmullRomSplines(Vector2[] points, int pointCount, int segments, Vector2[] vertices)
 	{
 		// Samples a Catmull-Rom curve through every control point, writing segments vertices per
-		// gap plus the final point. vertices must therefore hold (num - 1) * segments + 1 entries;
-		// 4 points and 50 segments give 151. num must be at least 3, because the first gap reads
-		// points[2] and the last gap reads points[num - 3].
+		// gap plus the final point. vertices must therefore hold (pointCount - 1) * segments + 1
+		// entries; 4 points and 50 segments give 151. pointCount must be at least 3, because the
+		// first gap reads points[2] and the last gap reads points[pointCount - 3].
 		int pos = 0;
 		// Row i holds the four basis weights for t = i / segments, computed once and reused for
 		// every gap.
@@ -1347,9 +1347,9 @@ public class LevelData : MonoBehaviour
 		}
 		
 		
-		// Interior gaps run from index 1 to num - 3 and use the neighbours index - 1 to index + 2.
-		// With 3 points this loop does not run.
-		for (int index = 1; index < num - 2; index++) {
+		// Interior gaps run from index 1 to pointCount - 3 and use the neighbours index - 1 to
+		// index + 2. With 3 points this loop does not run.
+		for (int index = 1; index < pointCount - 2; index++) {
 			
 			vertices [pos].x = points [index].x;
 			vertices [pos].y = points [index].y;
@@ -1363,7 +1363,7 @@ public class LevelData : MonoBehaviour
 			}
 		}
 		
-		int last2 = num - 2;
+		int last2 = pointCount - 2;
 		vertices [pos].x = points [last2].x;
 		vertices [pos].y = points [last2].y;
 		pos++;
@@ -1376,10 +1376,10 @@ public class LevelData : MonoBehaviour
 			vertices [pos].y = vert2;
 			pos++;
 		}
-		// The closing vertex is the exact last point, which brings the total to (num - 1) *
+		// The closing vertex is the exact last point, which brings the total to (pointCount - 1) *
 		// segments + 1.
-		vertices [pos].x = points [num - 1].x;
-		vertices [pos].y = points [num - 1].y;
+		vertices [pos].x = points [pointCount - 1].x;
+		vertices [pos].y = points [pointCount - 1].y;
 		pos++;
 		
 	}
