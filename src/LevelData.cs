@@ -903,9 +903,7 @@ public class LevelData : MonoBehaviour
 				
 				// Vertex count the spline fills: 50 per gap plus the final point, so 5 pairs give
 				// 4 * 50 + 1 = 201.
-				int x = (pointsPath1.Length - 1) * segmentsCount + 1;
-				
-				PathMap [road, 0].PointsPath = new Vector2[x];
+				PathMap [road, 0].PointsPath = new Vector2[(pointsPath1.Length - 1) * segmentsCount + 1];
 				
 				genCatmullRomSplines(pointsPath1, pointsPath1.Length, segmentsCount, PathMap [road, 0].PointsPath);
 				
@@ -926,9 +924,7 @@ public class LevelData : MonoBehaviour
 				}
 				
 				
-				int x2p = (pointsPath2.Length - 1) * segmentsCount + 1;
-				
-				PathMap [road, 1].PointsPath = new Vector2[x2p];
+				PathMap [road, 1].PointsPath = new Vector2[(pointsPath2.Length - 1) * segmentsCount + 1];
 				
 				genCatmullRomSplines(pointsPath2, pointsPath2.Length, segmentsCount, PathMap [road, 1].PointsPath);
 				
@@ -948,9 +944,7 @@ public class LevelData : MonoBehaviour
 				}
 				
 				
-				int x3p = (pointsPath3.Length - 1) * segmentsCount + 1;
-				
-				PathMap [road, 2].PointsPath = new Vector2[x3p];
+				PathMap [road, 2].PointsPath = new Vector2[(pointsPath3.Length - 1) * segmentsCount + 1];
 				
 				genCatmullRomSplines(pointsPath3, pointsPath3.Length, segmentsCount, PathMap [road, 2].PointsPath);
 				
@@ -970,9 +964,7 @@ public class LevelData : MonoBehaviour
 				}
 				
 				
-				int x4p = (pointsPath4.Length - 1) * segmentsCount + 1;
-				
-				PathMap [road, 3].PointsPath = new Vector2[x4p];
+				PathMap [road, 3].PointsPath = new Vector2[(pointsPath4.Length - 1) * segmentsCount + 1];
 				
 				genCatmullRomSplines(pointsPath4, pointsPath4.Length, segmentsCount, PathMap [road, 3].PointsPath);
 				
