@@ -1114,9 +1114,6 @@ public class LevelData : MonoBehaviour
 			sUnitType = string.Empty;
 			sUnitInterval = string.Empty;
 			sUnitCount = string.Empty;
-			string tmpStr3 = string.Empty;
-			
-			string tmpStr;
 			
 			for (int j = 0; j < COUNT_WAVE; ++j)
 			{
@@ -1175,8 +1172,7 @@ public class LevelData : MonoBehaviour
 						UnitCount[j, l] = 1;
 					}
 					
-					tmpStr = ((int)UnitCount[j, l]).ToString();
-					sUnitCount += tmpStr + ",";
+					sUnitCount += ((int)UnitCount[j, l]).ToString() + ",";
 				}
 				
 				
@@ -1233,8 +1229,7 @@ public class LevelData : MonoBehaviour
 						UnitInterval[j, l] = MAX_INTERVAL_UNITS_IN_WAVE;
 					}
 					
-					tmpStr = ((int)UnitInterval[j, l]).ToString();
-					sUnitInterval += tmpStr + ",";
+					sUnitInterval += ((int)UnitInterval[j, l]).ToString() + ",";
 				}
 				
 				
@@ -1245,8 +1240,7 @@ public class LevelData : MonoBehaviour
 					{
 						break;
 					}
-					tmpStr3 = UnitType_1.ToString();
-					sUnitType += tmpStr3 + ",";
+					sUnitType += UnitType_1.ToString() + ",";
 				}
 				
 				// Each wave ends with -1 in all three lists, so the flat arrays stay aligned entry
