@@ -1121,15 +1121,15 @@ public class LevelData : MonoBehaviour
 				
 				for (int l = 0; l < MAX_COUNT_UNIT_TYPE_IN_WAVE; ++l)
 				{
-					int tt = UnitType[j, l];
-					if (tt == 0)
+					int unitType = UnitType[j, l];
+					if (unitType == 0)
 					{
 						break;
 					}
 					
 					// Base count before sharing: TCOUNT divided by the type's weight. The sum
 					// covers every listed entry, including those that carry an explicit share.
-					UnitCount[j, l] = TCOUNT[j] / COEFF[tt - 1];
+					UnitCount[j, l] = TCOUNT[j] / COEFF[unitType - 1];
 					
 					COUNT_WAVE_SUM += UnitCount[j, l];
 				}
@@ -1139,8 +1139,8 @@ public class LevelData : MonoBehaviour
 				
 				for (int l = 0; l < MAX_COUNT_UNIT_TYPE_IN_WAVE; ++l)
 				{
-					int tt = UnitType[j, l];
-					if (tt == 0)
+					int unitType = UnitType[j, l];
+					if (unitType == 0)
 					{
 						break;
 					}
@@ -1161,7 +1161,7 @@ public class LevelData : MonoBehaviour
 					else
 					{
 						//РАССЧИТЫВАЕМ СРЕДНЕЕ КОЛ-ВО ЮНИТОВ И ДЕЛИМ НА КОЭФ СКОРОСТИ
-						UnitCount[j, l] = UnitCount[j, l] * (UnitCount[j, l] / COUNT_WAVE_SUM) / (UNIT_SPEED[tt - 1] / MIN_SPEED);
+						UnitCount[j, l] = UnitCount[j, l] * (UnitCount[j, l] / COUNT_WAVE_SUM) / (UNIT_SPEED[unitType - 1] / MIN_SPEED);
 						
 						UnitCount[j, l] = Mathf.Floor(UnitCount[j, l] + 0.5f);
 					}
@@ -1184,9 +1184,9 @@ public class LevelData : MonoBehaviour
 				
 				for (int l = 0; l < MAX_COUNT_UNIT_TYPE_IN_WAVE; ++l)
 				{
-					int tt = UnitType[j, l];
+					int unitType = UnitType[j, l];
 					
-					if (tt == 0)
+					if (unitType == 0)
 					{
 						break;
 					}
@@ -1196,22 +1196,22 @@ public class LevelData : MonoBehaviour
 					// then averaged over the number of types and scaled by the speed ratio. With
 					// TINTERVAL 9 and weights 1 and 4, the raw values 9 and 36 become round(4.5) =
 					// 5 and 18.
-					UnitInterval[j, l] = TINTERVAL[j] * COEFF[tt - 1];
+					UnitInterval[j, l] = TINTERVAL[j] * COEFF[unitType - 1];
 					COUNT_WAVE_SUM += UnitInterval[j, l];
 					count_wave_sum_num++;
 				}
 				
 				for (int l = 0; l < MAX_COUNT_UNIT_TYPE_IN_WAVE; ++l)
 				{
-					int tt = UnitType[j, l];
+					int unitType = UnitType[j, l];
 					
-					if (tt == 0)
+					if (unitType == 0)
 					{
 						break;
 					}
 					
 					
-					UnitInterval[j, l] = UnitInterval[j, l] / count_wave_sum_num * (UNIT_SPEED[tt - 1] / MIN_SPEED);
+					UnitInterval[j, l] = UnitInterval[j, l] / count_wave_sum_num * (UNIT_SPEED[unitType - 1] / MIN_SPEED);
 					UnitInterval[j, l] = Mathf.Floor(UnitInterval[j, l] + 0.5f);
 					
 					
@@ -1235,12 +1235,12 @@ public class LevelData : MonoBehaviour
 				
 				for (int t = 0; t < MAX_COUNT_UNIT_TYPE_IN_WAVE; ++t)
 				{
-					int UnitType_1 = UnitType[j, t];
-					if (UnitType_1 == 0)
+					int unitType = UnitType[j, t];
+					if (unitType == 0)
 					{
 						break;
 					}
-					sUnitType += UnitType_1.ToString() + ",";
+					sUnitType += unitType.ToString() + ",";
 				}
 				
 				// Each wave ends with -1 in all three lists, so the flat arrays stay aligned entry
@@ -1249,17 +1249,17 @@ public class LevelData : MonoBehaviour
 				sUnitInterval += "-1,";
 				sUnitCount += "-1,";
 				
-				float DIFFICULTY_COUNT_COEFFICIENT_POW = 0;
+				float waveStrength = 0;
 				for (int t = 0; t < MAX_COUNT_UNIT_TYPE_IN_WAVE; ++t)
 				{
-					int UnitType_1 = UnitType[j, t];
+					int unitType = UnitType[j, t];
 					
-					if (UnitType_1 == 0)
+					if (unitType == 0)
 					{
 						break;
 					}
 					
-					DIFFICULTY_COUNT_COEFFICIENT_POW += UNIT_HEALTH[UnitType_1 - 1] * UnitCount[j, t] * (UNIT_SPEED[UnitType_1 - 1] / MIN_SPEED);
+					waveStrength += UNIT_HEALTH[unitType - 1] * UnitCount[j, t] * (UNIT_SPEED[unitType - 1] / MIN_SPEED);
 				}
 			}
 			
