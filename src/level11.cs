@@ -12,9 +12,6 @@ public class level11 : MonoBehaviour
 
     private const int MAX_ALTERNATIVE_PATH = 4;
 
-    /// <summary>
-    /// Passed to LevelData as the literal 52781 in InitLevelData, not through this constant.
-    /// </summary>
     public const int gameGlobalTimeMax = 52781;
 
     private const int Health = 20;
@@ -39,9 +36,6 @@ public class level11 : MonoBehaviour
 
     public const int countWaves = 30;
 
-    /// <summary>
-    /// Passed as the literal 1 in InitLevelData; keep the two in step.
-    /// </summary>
     private const int mountNumberPrefab = 1;
 
     /// <summary>
@@ -606,7 +600,7 @@ public class level11 : MonoBehaviour
     {
         // Each of the 30 slots lines up with one enemy type index and with the loop bound of 30 in
         // InitLevelData; a shorter array would throw there.
-        this.MONEY_UNIT_COEFFICIENT = new float[30];
+        this.MONEY_UNIT_COEFFICIENT = new float[MAX_COUNT_UNITS];
         this.MONEY_UNIT_COEFFICIENT[0] = 1f;
         this.MONEY_UNIT_COEFFICIENT[1] = 1f;
         this.MONEY_UNIT_COEFFICIENT[2] = 1f;
@@ -641,7 +635,7 @@ public class level11 : MonoBehaviour
         this.MONEY_UNIT_COEFFICIENT[29] = 2f;
         // This array is handed over by reference in InitLevelData, not copied, so LevelData and
         // this component share it afterwards.
-        this.DIFFICULTY_UNIT_HEALTH_COEFFICIENT = new float[30];
+        this.DIFFICULTY_UNIT_HEALTH_COEFFICIENT = new float[MAX_COUNT_UNITS];
         this.DIFFICULTY_UNIT_HEALTH_COEFFICIENT[0] = 1f;
         this.DIFFICULTY_UNIT_HEALTH_COEFFICIENT[1] = 1.2f;
         this.DIFFICULTY_UNIT_HEALTH_COEFFICIENT[2] = 1.2f;
@@ -675,7 +669,7 @@ public class level11 : MonoBehaviour
         this.DIFFICULTY_UNIT_HEALTH_COEFFICIENT[29] = 1.6f;
         // One entry per tower slot, eight in all, matching MAX_COUNT_TOWERS; every slot gets the
         // same value 4.
-        this.IsTowers = new int[8];
+        this.IsTowers = new int[MAX_COUNT_TOWERS];
         this.IsTowers[0] = 4;
         this.IsTowers[1] = 4;
         this.IsTowers[2] = 4;
@@ -686,7 +680,7 @@ public class level11 : MonoBehaviour
         this.IsTowers[7] = 4;
         // One wave set per route, four in all, matching CountPathLevel and the second dimension of
         // THE_WAVES_PATH.
-        this.arrayWaves = new LevelData.THE_WAVES[4];
+        this.arrayWaves = new LevelData.THE_WAVES[CountPathLevel];
         this.arrayWaves[0].DIFFICULTY_COUNT_COEFFICIENT = 1.5f;
         this.arrayWaves[0].DIFFICULTY_COUNT_COEFFICIENT_POW = 2.6f;
         this.arrayWaves[0].DIFFICULTY_INTERVAL_COEFFICIENT_POW = 2f;
@@ -785,7 +779,7 @@ public class level11 : MonoBehaviour
         this.arrayWaves[3].WAVES[19] = "17";
         // Rows are wave numbers 0 to 29, matching countWaves, and columns are the four routes;
         // every cell is set explicitly to 0 or 1.
-        this.THE_WAVES_PATH = new int[30, 4];
+        this.THE_WAVES_PATH = new int[countWaves, CountPathLevel];
         // Column 0 is set to 1 on rows 4, 8, 12, 16, 19, 22, 25 and 28, so the first route is off
         // for most waves.
         this.THE_WAVES_PATH[0, 0] = 0;
@@ -914,30 +908,26 @@ public class level11 : MonoBehaviour
     {
         // Must run first: every table copied below is null until InitData builds it.
         this.InitData();
-        // The bound 30 is a literal rather than MAX_COUNT_UNITS; both must stay at 30 along with
-        // the array sizes.
-        for (int i = 0; i < 30; i++)
+        for (int i = 0; i < MAX_COUNT_UNITS; i++)
         {
             // Copied element by element into an array LevelData already owns, so
             // LevelData.MONEY_UNIT_COEFFICIENT must already exist with at least 30 slots.
             levelData.MONEY_UNIT_COEFFICIENT[i] = this.MONEY_UNIT_COEFFICIENT[i];
         }
-        // These values repeat the class constants as literals, so changing a constant above does
-        // not change what LevelData receives; both must be edited together.
-        levelData.gameGlobalTimeMax = 52781;
-        levelData.StartCash = 9073;
-        levelData.Health = 20;
-        levelData.Achievement_ID_EASY = "ACHIEVEMENT_ID_EASY_PLACEHOLDER";
-        levelData.Achievement_ID_MEDIUM = "ACHIEVEMENT_ID_MEDIUM_PLACEHOLDER";
-        levelData.Achievement_ID_HARD = "ACHIEVEMENT_ID_HARD_PLACEHOLDER";
-        levelData.Leaderboards_ID_EASY = "LEADERBOARD_ID_EASY_PLACEHOLDER";
-        levelData.Leaderboards_ID_HARD = "LEADERBOARD_ID_HARD_PLACEHOLDER";
-        levelData.Leaderboards_ID_MEDIUM = "LEADERBOARD_ID_MEDIUM_PLACEHOLDER";
-        levelData.MapName = "Level 11";
-        levelData.CountPathLevel = 4;
+        levelData.gameGlobalTimeMax = gameGlobalTimeMax;
+        levelData.StartCash = StartCash;
+        levelData.Health = Health;
+        levelData.Achievement_ID_EASY = Achievement_ID_EASY;
+        levelData.Achievement_ID_MEDIUM = Achievement_ID_MEDIUM;
+        levelData.Achievement_ID_HARD = Achievement_ID_HARD;
+        levelData.Leaderboards_ID_EASY = Leaderboards_ID_EASY;
+        levelData.Leaderboards_ID_HARD = Leaderboards_ID_HARD;
+        levelData.Leaderboards_ID_MEDIUM = Leaderboards_ID_MEDIUM;
+        levelData.MapName = MapName;
+        levelData.CountPathLevel = CountPathLevel;
         // Four routes by four lanes; fillPath fills one row of this grid per call, so it has to be
         // allocated before any fillPath call.
-        levelData.PathMap = new LevelData.PATH_POINTS[4, 4];
+        levelData.PathMap = new LevelData.PATH_POINTS[CountPathLevel, MAX_ALTERNATIVE_PATH];
         // bytesGrid is a serialized field; if nothing is assigned to it, reading .bytes throws a
         // NullReferenceException here and the rest of the setup is skipped.
         levelData.bytesGrid = this.bytesGrid.bytes;
@@ -965,8 +955,8 @@ public class level11 : MonoBehaviour
         // array too.
         levelData.IsTowers = this.IsTowers;
         levelData.arrayWaves = this.arrayWaves;
-        levelData.countWaves = 30;
-        levelData.mountNumberPrefab = 1;
+        levelData.countWaves = countWaves;
+        levelData.mountNumberPrefab = mountNumberPrefab;
         // Passes the full 30 by 4 table of per-wave route flags built at the end of InitData.
         levelData.SetTheWavesPath(this.THE_WAVES_PATH);
         // Uses the same arrayWaves just assigned to levelData.arrayWaves, so both refer to one
