@@ -36,8 +36,7 @@ public class level16 : UnityEngine.MonoBehaviour
 	public const string MapName = "Level 16"; 
 	
 	/// <summary>
-	/// Sets the five routes that InitAlternativePath fills (routes 0 to 4). InitAlternativePath
-	/// writes the literal 5 rather than this constant, so a change here must be made there too.
+	/// Sets the five routes that InitAlternativePath fills (routes 0 to 4).
 	/// </summary>
 	public const int CountPathLevel = 5;
 	public const int countWaves = 30;
@@ -284,7 +283,7 @@ public class level16 : UnityEngine.MonoBehaviour
 		// Five wave sets. Each element has its fields set directly on the new array. This works
 		// only because LevelData.THE_WAVES is a value type; as a class, every element would be
 		// null here.
-		this.arrayWaves=new LevelData.THE_WAVES[5];
+		this.arrayWaves=new LevelData.THE_WAVES[CountPathLevel];
 		this.arrayWaves[0].DIFFICULTY_COUNT_COEFFICIENT=1.5f;
 		this.arrayWaves[0].DIFFICULTY_COUNT_COEFFICIENT_POW=2.6f;
 		this.arrayWaves[0].DIFFICULTY_INTERVAL_COEFFICIENT_POW=2.0f;
@@ -393,12 +392,11 @@ public class level16 : UnityEngine.MonoBehaviour
 		this.arrayWaves[4].WAVES[11]="17(1),16(1)";
 		this.arrayWaves[4].WAVES[12]="25,28";
 		
-		// One row per unit type (30) and one column per route (4 + 1 = 5), so 150 cells, all
-		// assigned below. A 1 marks a route that unit type may use. Every row currently has at
-		// least one 1.
-		this.THE_WAVES_PATH= new int[30,MAX_ALTERNATIVE_PATH+1];
+		// One row per wave (30) and one column per route (5), so 150 cells, all assigned below. A
+		// 1 marks a route used in that wave. Every row currently has at least one 1.
+		this.THE_WAVES_PATH= new int[countWaves,CountPathLevel];
 		
-		// Column 0 is enabled only for unit types 4, 8, 12, 16, 18, 22, 26 and 28.
+		// Column 0 is enabled only for waves 4, 8, 12, 16, 18, 22, 26 and 28.
 		THE_WAVES_PATH[0,0]=0;
 		THE_WAVES_PATH[1,0]=0;
 		THE_WAVES_PATH[2,0]=0;
@@ -597,10 +595,8 @@ public class level16 : UnityEngine.MonoBehaviour
 		levelData.IsTowers=IsTowers;
 		levelData.arrayWaves=arrayWaves;
 		
-		// These literals repeat countWaves and mountNumberPrefab. If either constant changes,
-		// change these lines too.
-		levelData.countWaves=30;
-		levelData.mountNumberPrefab=4;
+		levelData.countWaves=countWaves;
+		levelData.mountNumberPrefab=mountNumberPrefab;
 		levelData.SetTheWavesPath(this.THE_WAVES_PATH);
 		// Called after the routes are filled by InitAlternativePath, after SetTheWavesPath and
 		// after arrayWaves is assigned. PathMap, the route table and levelData.arrayWaves are
@@ -618,10 +614,8 @@ public class level16 : UnityEngine.MonoBehaviour
 	/// </summary>
 	private void InitAlternativePath(LevelData levelData)
 	{
-		levelData.CountPathLevel=5;
-		// Uses the literal dimensions 5 and 4, matching CountPathLevel and MAX_ALTERNATIVE_PATH. A
-		// route index or lane count beyond these would fall outside PathMap.
-		levelData.PathMap= new LevelData.PATH_POINTS[5,4];
+		levelData.CountPathLevel=CountPathLevel;
+		levelData.PathMap= new LevelData.PATH_POINTS[CountPathLevel,MAX_ALTERNATIVE_PATH];
 		levelData.bytesGrid = this.bytesGrid.bytes;
 		
 		// Only lane 1 of each route is checked for null or empty. Lanes 2 to 4 are passed on
