@@ -62,7 +62,7 @@ public class level17 : MonoBehaviour
 	{
 		// Indexed by the unit id used in the wave strings, not grouped by position. Ids 25 and 26
 		// are set in the type 5 and type 6 groups, so every id from 0 to 29 gets a value.
-		MONEY_UNIT_COEFFICIENT = new float[ 30 ];
+		MONEY_UNIT_COEFFICIENT = new float[ MAX_COUNT_UNITS ];
 		// type 1
 		MONEY_UNIT_COEFFICIENT[ 0 ] = 1f;
 		MONEY_UNIT_COEFFICIENT[ 1 ] = 1f;
@@ -110,7 +110,7 @@ public class level17 : MonoBehaviour
 		MONEY_UNIT_COEFFICIENT[ 29 ] = 2f;
 		
 		// DIFFICULTY_UNIT_HEALTH_COEFFICIENT
-		DIFFICULTY_UNIT_HEALTH_COEFFICIENT = new float[ 30 ];
+		DIFFICULTY_UNIT_HEALTH_COEFFICIENT = new float[ MAX_COUNT_UNITS ];
 		DIFFICULTY_UNIT_HEALTH_COEFFICIENT[ 0 ] = 1f;
 		DIFFICULTY_UNIT_HEALTH_COEFFICIENT[ 1 ] = 1f;
 		DIFFICULTY_UNIT_HEALTH_COEFFICIENT[ 2 ] = 1f;
@@ -154,13 +154,11 @@ public class level17 : MonoBehaviour
 		IsTowers[ 7 ] = 4;
 		
 		// 3 Path
-		arrayWaves = new LevelData.THE_WAVES[ 3 ];
+		arrayWaves = new LevelData.THE_WAVES[ CountPathLevel ];
 		arrayWaves[ 0 ].DIFFICULTY_COUNT_COEFFICIENT = 1.5f;
 		arrayWaves[ 0 ].DIFFICULTY_COUNT_COEFFICIENT_POW = 2.3f;
 		arrayWaves[ 0 ].DIFFICULTY_INTERVAL_COEFFICIENT_POW = 2f;
-		// START_COUNT reuses the Health constant, so it is 20 here, and any change to Health also
-		// changes this value.
-		arrayWaves[ 0 ].START_COUNT = Health;
+		arrayWaves[ 0 ].START_COUNT = 20;
 		arrayWaves[ 0 ].START_INTERVAL = 23;
 						
 		// Each string is one wave: comma-separated unit ids, some followed by a number in
@@ -355,11 +353,10 @@ public class level17 : MonoBehaviour
 	{
 		InitData();
 		
-		for ( int i = 0; i < countWaves; i ++ )
+		for ( int i = 0; i < MAX_COUNT_UNITS; i ++ )
 		{
-			// Copies indices 0 to countWaves - 1, so it relies on countWaves (30) matching the 30
-			// entries of MONEY_UNIT_COEFFICIENT. levelData.MONEY_UNIT_COEFFICIENT must already
-			// hold at least that many entries, or this throws IndexOutOfRangeException.
+			// levelData.MONEY_UNIT_COEFFICIENT must already hold at least MAX_COUNT_UNITS entries,
+			// or this throws IndexOutOfRangeException.
 			levelData.MONEY_UNIT_COEFFICIENT[ i ] = MONEY_UNIT_COEFFICIENT[ i ];
 		}
 		
