@@ -10,10 +10,6 @@ public class level19 : MonoBehaviour
     private const int MAX_COUNT_TOWERS = 8;
     private const int MAX_ALTERNATIVE_PATH = 4;
     public const int gameGlobalTimeMax = 116603;
-    /// <summary>
-    /// This constant is also used as the index 20 in the tables below. Changing the starting lives
-    /// would move those entries to a different unit, wave or row.
-    /// </summary>
     private const int Health = 20;
     private const int StartCash = 9042;
     private const string Achievement_ID_EASY = "ACHIEVEMENT_ID_EASY_PLACEHOLDER";
@@ -81,9 +77,9 @@ public class level19 : MonoBehaviour
 		MONEY_UNIT_COEFFICIENT[17] = 1.5f;
 		MONEY_UNIT_COEFFICIENT[18] = 1.5f;
 		MONEY_UNIT_COEFFICIENT[19] = 1.5f;
-		// Health is 20, so this sets entry 20. Every index from 0 to 29 is set exactly once in
-		// this block, out of order, so all MAX_COUNT_UNITS slots hold a value.
-		MONEY_UNIT_COEFFICIENT[Health] = 1.5f;
+		// Every index from 0 to 29 is set exactly once in this block, out of order, so all
+		// MAX_COUNT_UNITS slots hold a value.
+		MONEY_UNIT_COEFFICIENT[20] = 1.5f;
 		MONEY_UNIT_COEFFICIENT[21] = 1.5f;
 		MONEY_UNIT_COEFFICIENT[22] = 2f;
 		MONEY_UNIT_COEFFICIENT[23] = 2f;
@@ -114,9 +110,8 @@ public class level19 : MonoBehaviour
 		DIFFICULTY_UNIT_HEALTH_COEFFICIENT[17] = 1f;
 		DIFFICULTY_UNIT_HEALTH_COEFFICIENT[18] = 1.5f;
 		DIFFICULTY_UNIT_HEALTH_COEFFICIENT[19] = 2f;
-		// Entry 20 again, through Health. As with the money table, indices 0 to 29 are each
-		// assigned once.
-		DIFFICULTY_UNIT_HEALTH_COEFFICIENT[Health] = 1.9f;
+		// As with the money table, indices 0 to 29 are each assigned once.
+		DIFFICULTY_UNIT_HEALTH_COEFFICIENT[20] = 1.9f;
 		DIFFICULTY_UNIT_HEALTH_COEFFICIENT[21] = 4f;
 		DIFFICULTY_UNIT_HEALTH_COEFFICIENT[22] = 5f;
 		DIFFICULTY_UNIT_HEALTH_COEFFICIENT[23] = 5f;
@@ -136,7 +131,7 @@ public class level19 : MonoBehaviour
 		IsTowers[7] = 4;
 		// One wave definition per route, matching CountPathLevel = 3. The lists hold 10, 30 and 21
 		// entries, while countWaves is 30.
-		arrayWaves = new LevelData.THE_WAVES[3];
+		arrayWaves = new LevelData.THE_WAVES[CountPathLevel];
 		arrayWaves[0].DIFFICULTY_COUNT_COEFFICIENT = 1.5f;
 		arrayWaves[0].DIFFICULTY_COUNT_COEFFICIENT_POW = 2.4f;
 		arrayWaves[0].DIFFICULTY_INTERVAL_COEFFICIENT_POW = 2f;
@@ -181,8 +176,7 @@ public class level19 : MonoBehaviour
 		arrayWaves[1].WAVES[17] = "13,12";
 		arrayWaves[1].WAVES[18] = "13,14";
 		arrayWaves[1].WAVES[19] = "14,16";
-		// Health makes this wave 20 of the 30 in this list.
-		arrayWaves[1].WAVES[Health] = "14,15";
+		arrayWaves[1].WAVES[20] = "14,15";
 		arrayWaves[1].WAVES[21] = "15,16,14,16";
 		arrayWaves[1].WAVES[22] = "16,15";
 		arrayWaves[1].WAVES[23] = "17,14,17,15";
@@ -220,12 +214,11 @@ public class level19 : MonoBehaviour
 		arrayWaves[2].WAVES[17] = "16(0.8),17(0.8)";
 		arrayWaves[2].WAVES[18] = "17";
 		arrayWaves[2].WAVES[19] = "26(3)";
-		// This is the last slot (index 20) of a 21-entry list. If Health went above 20 this line
-		// would throw IndexOutOfRangeException.
-		arrayWaves[2].WAVES[Health] = "25,28";
+		// This is the last slot (index 20) of a 21-entry list.
+		arrayWaves[2].WAVES[20] = "25,28";
 		// One row per wave and one column per route, each holding 0 or 1. Column 1 is 1 in every
 		// row.
-		THE_WAVES_PATH = new int[countWaves, 3];
+		THE_WAVES_PATH = new int[countWaves, CountPathLevel];
 		THE_WAVES_PATH[0, 0] = 0;
 		THE_WAVES_PATH[1, 0] = 1;
 		THE_WAVES_PATH[2, 0] = 0;
@@ -246,8 +239,7 @@ public class level19 : MonoBehaviour
 		THE_WAVES_PATH[17, 0] = 0;
 		THE_WAVES_PATH[18, 0] = 0;
 		THE_WAVES_PATH[19, 0] = 0;
-		// Row 20 of the path table, reached through Health.
-		THE_WAVES_PATH[Health, 0] = 1;
+		THE_WAVES_PATH[20, 0] = 1;
 		THE_WAVES_PATH[21, 0] = 0;
 		THE_WAVES_PATH[22, 0] = 0;
 		THE_WAVES_PATH[23, 0] = 1;
@@ -277,7 +269,7 @@ public class level19 : MonoBehaviour
 		THE_WAVES_PATH[17, 1] = 1;
 		THE_WAVES_PATH[18, 1] = 1;
 		THE_WAVES_PATH[19, 1] = 1;
-		THE_WAVES_PATH[Health, 1] = 1;
+		THE_WAVES_PATH[20, 1] = 1;
 		THE_WAVES_PATH[21, 1] = 1;
 		THE_WAVES_PATH[22, 1] = 1;
 		THE_WAVES_PATH[23, 1] = 1;
@@ -307,7 +299,7 @@ public class level19 : MonoBehaviour
 		THE_WAVES_PATH[17, 2] = 1;
 		THE_WAVES_PATH[18, 2] = 1;
 		THE_WAVES_PATH[19, 2] = 1;
-		THE_WAVES_PATH[Health, 2] = 1;
+		THE_WAVES_PATH[20, 2] = 1;
 		THE_WAVES_PATH[21, 2] = 1;
 		THE_WAVES_PATH[22, 2] = 0;
 		THE_WAVES_PATH[23, 2] = 1;
@@ -324,9 +316,8 @@ public class level19 : MonoBehaviour
 		// The tables are null until InitData runs, so it must come first. Each call allocates
 		// fresh arrays.
 		InitData ();
-		// The loop bound is countWaves, not MAX_COUNT_UNITS. Both are 30, so every money factor is
-		// copied. The target array must hold at least 30 entries, or this throws.
-		for (int i = 0; i < countWaves; i++) 
+		// The target array must hold at least MAX_COUNT_UNITS entries, or this throws.
+		for (int i = 0; i < MAX_COUNT_UNITS; i++) 
 		{
 			levelData.MONEY_UNIT_COEFFICIENT [i] = MONEY_UNIT_COEFFICIENT [i];
 		}
