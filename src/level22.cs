@@ -95,7 +95,7 @@ public class level22 : MonoBehaviour {
         // The size must stay at least 30, because InitLevelData copies exactly indices 0 to 29.
         // Indices 25 and 26 are set among 15 to 17, and 27 to 29 come after 24. Every index from 0
         // to 29 is written once. Any index left out would stay at the default 0.0f.
-        MONEY_UNIT_COEFFICIENT = new float[30];
+        MONEY_UNIT_COEFFICIENT = new float[MAX_COUNT_UNITS];
         MONEY_UNIT_COEFFICIENT[0]                    = 1.0f;
         MONEY_UNIT_COEFFICIENT[1]                    = 1.0f;
         MONEY_UNIT_COEFFICIENT[2]                    = 1.0f;
@@ -129,7 +129,7 @@ public class level22 : MonoBehaviour {
 
         // This uses the same 0 to 29 indexing and the same out-of-order writes as the money table.
         // Unlike the money table, this array is handed over by reference, not copied.
-        DIFFICULTY_UNIT_HEALTH_COEFFICIENT = new float[30];
+        DIFFICULTY_UNIT_HEALTH_COEFFICIENT = new float[MAX_COUNT_UNITS];
         DIFFICULTY_UNIT_HEALTH_COEFFICIENT[0]        = 1.0f;
         DIFFICULTY_UNIT_HEALTH_COEFFICIENT[1]        = 1.0f;
         DIFFICULTY_UNIT_HEALTH_COEFFICIENT[2]        = 1.0f;
@@ -162,8 +162,7 @@ public class level22 : MonoBehaviour {
         DIFFICULTY_UNIT_HEALTH_COEFFICIENT[29]       = 3.1f;
 
 
-        // There are eight entries, the same as MAX_COUNT_TOWERS.
-        IsTowers = new int[8];
+        IsTowers = new int[MAX_COUNT_TOWERS];
         IsTowers[0] = 4;
         IsTowers[1] = 4;
         IsTowers[2] = 4;
@@ -176,7 +175,7 @@ public class level22 : MonoBehaviour {
         // The elements are written without being constructed, which works only because THE_WAVES
         // is a value type. If it were a class, each element would be null and the first assignment
         // would throw. There are five entries, one per route, to match CountPathLevel.
-        arrayWaves = new LevelData.THE_WAVES[5];
+        arrayWaves = new LevelData.THE_WAVES[CountPathLevel];
 
         arrayWaves[0].DIFFICULTY_COUNT_COEFFICIENT = 1.6f;
         arrayWaves[0].DIFFICULTY_COUNT_COEFFICIENT_POW = 2.7f;
@@ -313,7 +312,7 @@ public class level22 : MonoBehaviour {
 
         // Every cell is written, although an int array already starts at 0. Removing a line that
         // sets 0 changes nothing, while removing a line that sets 1 does.
-        THE_WAVES_PATH = new int[30, 5];
+        THE_WAVES_PATH = new int[countWaves, CountPathLevel];
         THE_WAVES_PATH[0,0] = 0;
         THE_WAVES_PATH[1,0] = 0;
         THE_WAVES_PATH[2,0] = 0;
@@ -481,7 +480,7 @@ public class level22 : MonoBehaviour {
 
         // The money values are copied into levelData's own array. Changes made here afterwards do
         // not reach levelData, unlike the arrays handed over by reference further down.
-        for(int i=0;i<30;i++){
+        for(int i=0;i<MAX_COUNT_UNITS;i++){
             levelData.MONEY_UNIT_COEFFICIENT[i] = MONEY_UNIT_COEFFICIENT[i];
         }
 
@@ -498,12 +497,8 @@ public class level22 : MonoBehaviour {
         levelData.Leaderboards_ID_MEDIUM    = Leaderboards_ID_MEDIUM;
 
         levelData.MapName = MapName;
-        // This literal must match the CountPathLevel constant, the first dimension of PathMap, the
-        // route indices 0 to 4 passed to fillPath, and the five arrayWaves entries.
-        levelData.CountPathLevel = 5;
-        // The second dimension is 4, the same as MAX_ALTERNATIVE_PATH, so it holds the Path1 to
-        // Path4 lists of each route.
-        levelData.PathMap = new LevelData.PATH_POINTS[5,4];
+        levelData.CountPathLevel = CountPathLevel;
+        levelData.PathMap = new LevelData.PATH_POINTS[CountPathLevel,MAX_ALTERNATIVE_PATH];
 
         // bytesGrid must be assigned on the component. If it is null, reading .bytes throws a
         // NullReferenceException, and the paths and waves below are never set.
