@@ -249,9 +249,9 @@ public class level23 : MonoBehaviour
 		arrayWaves[2].WAVES[21] = "27,26,17,16,15";
 		arrayWaves[2].WAVES[22] = "23,24,25";
 
-		// Indexed as [enemy type, route], with a 0 or 1 in each cell. All 90 cells (30 types × 3
+		// Indexed as [wave, route], with a 0 or 1 in each cell. All 90 cells (30 waves × 3
 		// routes) are set below, and any cell left out would stay 0.
-		THE_WAVES_PATH = new int[MAX_COUNT_UNITS, CountPathLevel];	
+		THE_WAVES_PATH = new int[countWaves, CountPathLevel];	
 		
 		THE_WAVES_PATH[0, 0] = 0;
 		THE_WAVES_PATH[1, 0] = 0;
@@ -417,7 +417,7 @@ public class level23 : MonoBehaviour
 		levelData.countWaves = countWaves;
 		levelData.mountNumberPrefab = mountNumberPrefab;
 		
-		// The table passed here is the one InitData filled, indexed by enemy type first and route
+		// The table passed here is the one InitData filled, indexed by wave first and route
 		// second.
 		levelData.SetTheWavesPath(THE_WAVES_PATH);
 		
