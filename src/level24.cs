@@ -174,8 +174,7 @@ public class level24: MonoBehaviour
 				DIFFICULTY_UNIT_HEALTH_COEFFICIENT	[28] = 8.75f;
 				DIFFICULTY_UNIT_HEALTH_COEFFICIENT	[29] = 8.75f;
 			
-			// The length 8 matches MAX_COUNT_TOWERS, giving one entry per tower slot.
-			IsTowers = new int[8];
+			IsTowers = new int[MAX_COUNT_TOWERS];
 			IsTowers[0] = 4;
 			IsTowers[1] = 4;
 			IsTowers[2] = 4;
@@ -184,9 +183,9 @@ public class level24: MonoBehaviour
 			IsTowers[5] = 4;
 			IsTowers[6] = 4;
 			IsTowers[7] = 4;
-			// One entry per difficulty level. Each entry carries its own growth factors, start
+			// One entry per route. Each entry carries its own growth factors, start
 			// values and wave list.
-			arrayWaves = new LevelData.THE_WAVES[3];
+			arrayWaves = new LevelData.THE_WAVES[CountPathLevel];
 			// Fields are set straight on the array elements with no constructor call. This works
 			// only while THE_WAVES is a value type; if it were a class, each element would still
 			// be null here.
@@ -296,7 +295,7 @@ public class level24: MonoBehaviour
 			arrayWaves[2].WAVES[29] = "24";
 			// The 40 rows match countWaves and the longest WAVES list. Every entry is 0 or 1.
 			// Unset cells would default to 0, so each row needs all three columns written.
-			THE_WAVES_PATH = new int[40, 3]; 
+			THE_WAVES_PATH = new int[countWaves, CountPathLevel]; 
 			THE_WAVES_PATH [0, 0] = 0;
 			THE_WAVES_PATH [1, 0] = 0;
 			THE_WAVES_PATH [2, 0] = 1;
@@ -452,7 +451,7 @@ public class level24: MonoBehaviour
 				levelData.CountPathLevel = CountPathLevel; //const from this class
 				// The dimensions are 3 by 4, matching CountPathLevel and MAX_ALTERNATIVE_PATH. The
 				// first argument of each fillPath call below (0, 1, 2) must stay under 3.
-				levelData.PathMap = new LevelData.PATH_POINTS[3, 4]; //for path numbers
+				levelData.PathMap = new LevelData.PATH_POINTS[CountPathLevel, MAX_ALTERNATIVE_PATH]; //for path numbers
 				// bytesGrid must be assigned in the Inspector. A null reference here throws before
 				// any path is filled.
 				levelData.bytesGrid = bytesGrid.bytes;
