@@ -8,8 +8,8 @@ public class level25 : MonoBehaviour
 {
     #region const
     /// <summary>
-    /// Number of enemy types. Both coefficient arrays and the first dimension of THE_WAVES_PATH are
-    /// sized 30 to match, and InitLevelData copies exactly this many money entries.
+    /// Number of enemy types. Both coefficient arrays are sized by it, and InitLevelData copies
+    /// exactly this many money entries.
     /// </summary>
     private const int MAX_COUNT_UNITS = 30;
     /// <summary>
@@ -121,7 +121,7 @@ public class level25 : MonoBehaviour
 
 // Every slot from 0 to 29 is set below, in a mixed order (25 and 26 sit beside 15 and 16 because
 // they share a value). A slot left out would stay 0f.
-MONEY_UNIT_COEFFICIENT = new float[30];
+MONEY_UNIT_COEFFICIENT = new float[MAX_COUNT_UNITS];
 MONEY_UNIT_COEFFICIENT[0] = 1f;
 MONEY_UNIT_COEFFICIENT[1] = 1f;
 MONEY_UNIT_COEFFICIENT[2] = 1f;
@@ -144,9 +144,7 @@ MONEY_UNIT_COEFFICIENT[26] = 4f;
 MONEY_UNIT_COEFFICIENT[17] = 1.50f;
 MONEY_UNIT_COEFFICIENT[18] = 1.50f;
 MONEY_UNIT_COEFFICIENT[19] = 1.50f;
-// Health is 20, so this writes slot 20. Changing Health would move this entry and leave slot 20 at
-// 0f.
-MONEY_UNIT_COEFFICIENT[Health] = 1.50f;
+MONEY_UNIT_COEFFICIENT[20] = 1.50f;
 MONEY_UNIT_COEFFICIENT[21] = 1.50f;
 MONEY_UNIT_COEFFICIENT[22] = 2f;
 MONEY_UNIT_COEFFICIENT[23] = 2f;
@@ -155,7 +153,7 @@ MONEY_UNIT_COEFFICIENT[27] = 2f;
 MONEY_UNIT_COEFFICIENT[28] = 2f;
 MONEY_UNIT_COEFFICIENT[29] = 2f;
 
-DIFFICULTY_UNIT_HEALTH_COEFFICIENT = new float[30];
+DIFFICULTY_UNIT_HEALTH_COEFFICIENT = new float[MAX_COUNT_UNITS];
 DIFFICULTY_UNIT_HEALTH_COEFFICIENT[0] = 1f;
 DIFFICULTY_UNIT_HEALTH_COEFFICIENT[1] = 1f;
 DIFFICULTY_UNIT_HEALTH_COEFFICIENT[2] = 1f;
@@ -178,8 +176,7 @@ DIFFICULTY_UNIT_HEALTH_COEFFICIENT[26] = 3.3f;
 DIFFICULTY_UNIT_HEALTH_COEFFICIENT[17] = 1f;
 DIFFICULTY_UNIT_HEALTH_COEFFICIENT[18] = 1.5f;
 DIFFICULTY_UNIT_HEALTH_COEFFICIENT[19] = 2f;
-// Same index as above: Health is 20, so this is slot 20.
-DIFFICULTY_UNIT_HEALTH_COEFFICIENT[Health] = 1.9f;
+DIFFICULTY_UNIT_HEALTH_COEFFICIENT[20] = 1.9f;
 DIFFICULTY_UNIT_HEALTH_COEFFICIENT[21] = 4f;
 DIFFICULTY_UNIT_HEALTH_COEFFICIENT[22] = 5.1f;
 DIFFICULTY_UNIT_HEALTH_COEFFICIENT[23] = 5.1f;
@@ -191,7 +188,7 @@ DIFFICULTY_UNIT_HEALTH_COEFFICIENT[29] = 4.6f;
 
 // One entry per tower type, eight in all, matching MAX_COUNT_TOWERS. Every tower is given the same
 // value.
-IsTowers = new int[8];
+IsTowers = new int[MAX_COUNT_TOWERS];
 IsTowers[0] = 4;
 IsTowers[1] = 4;
 IsTowers[2] = 4;
@@ -202,9 +199,8 @@ IsTowers[6] = 4;
 IsTowers[7] = 4;
 
 
-// One entry per difficulty, in the same order as the EASY, MEDIUM and HARD ids. The wave lists
-// have different lengths: 10, 30 and 21.
-arrayWaves = new LevelData.THE_WAVES[3];
+// One entry per route. The wave lists have different lengths: 10, 30 and 21.
+arrayWaves = new LevelData.THE_WAVES[CountPathLevel];
 arrayWaves[0].DIFFICULTY_COUNT_COEFFICIENT = 1.6f;
 arrayWaves[0].DIFFICULTY_COUNT_COEFFICIENT_POW = 2.6f;
 arrayWaves[0].DIFFICULTY_INTERVAL_COEFFICIENT_POW = 2f;
@@ -290,7 +286,7 @@ arrayWaves[2].WAVES[19] = "26(3)";
 arrayWaves[2].WAVES[20] = "25,28";
         // Indexed [wave, route] and holding only 0 or 1. The 30 rows match countWaves and the 3
         // columns match CountPathLevel. Column 1 is 1 for every wave.
-        THE_WAVES_PATH = new int[30, 3];
+        THE_WAVES_PATH = new int[countWaves, CountPathLevel];
         THE_WAVES_PATH[0, 0] = 0;
         THE_WAVES_PATH[1, 0] = 1;
         THE_WAVES_PATH[2, 0] = 0;
@@ -397,7 +393,7 @@ arrayWaves[2].WAVES[20] = "25,28";
         // loop writes into it rather than replacing it.
         for (int idx = 0; idx < MAX_COUNT_UNITS; idx++)
         {
-            levelData.MONEY_UNIT_COEFFICIENT[idx] = (float)MONEY_UNIT_COEFFICIENT[idx];
+            levelData.MONEY_UNIT_COEFFICIENT[idx] = MONEY_UNIT_COEFFICIENT[idx];
         }
         levelData.gameGlobalTimeMax = gameGlobalTimeMax;
         levelData.StartCash = StartCash;
