@@ -191,9 +191,7 @@ public class level27 : MonoBehaviour {
 		arrayWaves[1].DIFFICULTY_COUNT_COEFFICIENT=1.7f;
 		arrayWaves[1].DIFFICULTY_COUNT_COEFFICIENT_POW=2.65f;
 		arrayWaves[1].DIFFICULTY_INTERVAL_COEFFICIENT_POW=2.1f;
-		// This is tied to MAX_COUNT_UNITS, so raising the unit table size also raises the normal
-		// start count. With the current value it is 30, the same as hard.
-		arrayWaves[1].START_COUNT=MAX_COUNT_UNITS + 0;
+		arrayWaves[1].START_COUNT=30;
 		arrayWaves[1].START_INTERVAL=3;
 		arrayWaves[1].WAVES=new String[21];
 		arrayWaves[1].WAVES[0] ="1(1),2(1),3(1.5)";
