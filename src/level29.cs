@@ -213,11 +213,9 @@ public class level29 : MonoBehaviour {
 		arrayWaves[0].DIFFICULTY_COUNT_COEFFICIENT = 2f;
 		arrayWaves[0].DIFFICULTY_COUNT_COEFFICIENT_POW = 3.1f;
 		arrayWaves[0].DIFFICULTY_INTERVAL_COEFFICIENT_POW = 2f;
-		// START_COUNT is 30 on every route, taken from MAX_COUNT_UNITS.
-		arrayWaves[0].START_COUNT = MAX_COUNT_UNITS;
-		// Health is 20, so route 0 starts at interval 20 while every other route uses 15. Changing
-		// the lives count also changes this interval.
-		arrayWaves[0].START_INTERVAL = Health;
+		arrayWaves[0].START_COUNT = 30;
+		// Route 0 starts at interval 20 while every other route uses 15.
+		arrayWaves[0].START_INTERVAL = 20;
 		// Route 0 has only 9 strings against 15 or 16 on the other routes, matching the nine waves
 		// that use it. Every slot made by new string[N] must be filled; a slot left out stays
 		// null.
@@ -237,7 +235,7 @@ public class level29 : MonoBehaviour {
 		arrayWaves[1].DIFFICULTY_COUNT_COEFFICIENT = 2f;
 		arrayWaves[1].DIFFICULTY_COUNT_COEFFICIENT_POW = 3.1f;
 		arrayWaves[1].DIFFICULTY_INTERVAL_COEFFICIENT_POW = 2f;
-		arrayWaves[1].START_COUNT = MAX_COUNT_UNITS;
+		arrayWaves[1].START_COUNT = 30;
 		arrayWaves[1].START_INTERVAL = 15;
 		arrayWaves[1].WAVES = new string[15];
 		arrayWaves[1].WAVES[0] = "1";
@@ -259,7 +257,7 @@ public class level29 : MonoBehaviour {
 		arrayWaves[2].DIFFICULTY_COUNT_COEFFICIENT = 2f;
 		arrayWaves[2].DIFFICULTY_COUNT_COEFFICIENT_POW = 3.1f;
 		arrayWaves[2].DIFFICULTY_INTERVAL_COEFFICIENT_POW = 2f;
-		arrayWaves[2].START_COUNT = MAX_COUNT_UNITS;
+		arrayWaves[2].START_COUNT = 30;
 		arrayWaves[2].START_INTERVAL = 15;
 		arrayWaves[2].WAVES = new string[15];
 		arrayWaves[2].WAVES[0] = "1";
@@ -281,7 +279,7 @@ public class level29 : MonoBehaviour {
 		arrayWaves[3].DIFFICULTY_COUNT_COEFFICIENT = 2f;
 		arrayWaves[3].DIFFICULTY_COUNT_COEFFICIENT_POW = 3.1f;
 		arrayWaves[3].DIFFICULTY_INTERVAL_COEFFICIENT_POW = 2f;
-		arrayWaves[3].START_COUNT = MAX_COUNT_UNITS;
+		arrayWaves[3].START_COUNT = 30;
 		arrayWaves[3].START_INTERVAL = 15;
 		arrayWaves[3].WAVES = new string[16];
 		arrayWaves[3].WAVES[0] = "1,2";
@@ -304,7 +302,7 @@ public class level29 : MonoBehaviour {
 		arrayWaves[4].DIFFICULTY_COUNT_COEFFICIENT = 2f;
 		arrayWaves[4].DIFFICULTY_COUNT_COEFFICIENT_POW = 3.1f;
 		arrayWaves[4].DIFFICULTY_INTERVAL_COEFFICIENT_POW = 2f;
-		arrayWaves[4].START_COUNT = MAX_COUNT_UNITS;
+		arrayWaves[4].START_COUNT = 30;
 		arrayWaves[4].START_INTERVAL = 15;
 		arrayWaves[4].WAVES = new string[16];
 		arrayWaves[4].WAVES[0] = "1";
@@ -327,7 +325,7 @@ public class level29 : MonoBehaviour {
 		arrayWaves[5].DIFFICULTY_COUNT_COEFFICIENT = 2f;
 		arrayWaves[5].DIFFICULTY_COUNT_COEFFICIENT_POW = 3.1f;
 		arrayWaves[5].DIFFICULTY_INTERVAL_COEFFICIENT_POW = 2f;
-		arrayWaves[5].START_COUNT = MAX_COUNT_UNITS;
+		arrayWaves[5].START_COUNT = 30;
 		arrayWaves[5].START_INTERVAL = 15;
 		arrayWaves[5].WAVES = new string[16];
 		arrayWaves[5].WAVES[0] = "1";
@@ -350,7 +348,7 @@ public class level29 : MonoBehaviour {
 		arrayWaves[6].DIFFICULTY_COUNT_COEFFICIENT = 2f;
 		arrayWaves[6].DIFFICULTY_COUNT_COEFFICIENT_POW = 3.1f;
 		arrayWaves[6].DIFFICULTY_INTERVAL_COEFFICIENT_POW = 2f;
-		arrayWaves[6].START_COUNT = MAX_COUNT_UNITS;
+		arrayWaves[6].START_COUNT = 30;
 		arrayWaves[6].START_INTERVAL = 15;
 		arrayWaves[6].WAVES = new string[15];
 		arrayWaves[6].WAVES[0] = "4,1";
@@ -372,7 +370,7 @@ public class level29 : MonoBehaviour {
 		arrayWaves[7].DIFFICULTY_COUNT_COEFFICIENT = 2f;
 		arrayWaves[7].DIFFICULTY_COUNT_COEFFICIENT_POW = 3.1f;
 		arrayWaves[7].DIFFICULTY_INTERVAL_COEFFICIENT_POW = 2f;
-		arrayWaves[7].START_COUNT = MAX_COUNT_UNITS;
+		arrayWaves[7].START_COUNT = 30;
 		arrayWaves[7].START_INTERVAL = 15;
 		arrayWaves[7].WAVES = new string[16];
 		arrayWaves[7].WAVES[0] = "2";
@@ -395,7 +393,7 @@ public class level29 : MonoBehaviour {
 		arrayWaves[8].DIFFICULTY_COUNT_COEFFICIENT = 2f;
 		arrayWaves[8].DIFFICULTY_COUNT_COEFFICIENT_POW = 3.1f;
 		arrayWaves[8].DIFFICULTY_INTERVAL_COEFFICIENT_POW = 2f;
-		arrayWaves[8].START_COUNT = MAX_COUNT_UNITS;
+		arrayWaves[8].START_COUNT = 30;
 		arrayWaves[8].START_INTERVAL = 15;
 		arrayWaves[8].WAVES = new string[16];
 		arrayWaves[8].WAVES[0] = "1";
@@ -421,7 +419,7 @@ public class level29 : MonoBehaviour {
 		// coefficients match the rest.
 		arrayWaves[9].DIFFICULTY_COUNT_COEFFICIENT_POW = 3f;
 		arrayWaves[9].DIFFICULTY_INTERVAL_COEFFICIENT_POW = 2f;
-		arrayWaves[9].START_COUNT = MAX_COUNT_UNITS;
+		arrayWaves[9].START_COUNT = 30;
 		arrayWaves[9].START_INTERVAL = 15;
 		arrayWaves[9].WAVES = new string[16];
 		arrayWaves[9].WAVES[0] = "1";
@@ -444,7 +442,7 @@ public class level29 : MonoBehaviour {
 		arrayWaves[10].DIFFICULTY_COUNT_COEFFICIENT = 2f;
 		arrayWaves[10].DIFFICULTY_COUNT_COEFFICIENT_POW = 3f;
 		arrayWaves[10].DIFFICULTY_INTERVAL_COEFFICIENT_POW = 2f;
-		arrayWaves[10].START_COUNT = MAX_COUNT_UNITS;
+		arrayWaves[10].START_COUNT = 30;
 		arrayWaves[10].START_INTERVAL = 15;
 		arrayWaves[10].WAVES = new string[15];
 		arrayWaves[10].WAVES[0] = "1";
@@ -955,7 +953,7 @@ public class level29 : MonoBehaviour {
 		// PathMap is [route, lane]: 11 routes with 4 lanes each, the same 4 as
 		// MAX_ALTERNATIVE_PATH. It is created before the fillPath calls below, which each take a
 		// route index 0 to 10 and that route's four lanes.
-		levelData.PathMap = new LevelData.PATH_POINTS[CountPathLevel, 4];
+		levelData.PathMap = new LevelData.PATH_POINTS[CountPathLevel, MAX_ALTERNATIVE_PATH];
 		// bytesGrid is never assigned in this class, so it has to be set on the component. If it
 		// is null, this line throws before any route is filled.
 		levelData.bytesGrid = bytesGrid.bytes;
