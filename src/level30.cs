@@ -317,7 +317,7 @@ public class level30 : MonoBehaviour  {
         // The elements are written in place without being constructed first. This works only
         // because THE_WAVES is a value type. With a class every element would start null, and the
         // first field write would throw.
-        arrayWaves = new LevelData.THE_WAVES[9];
+        arrayWaves = new LevelData.THE_WAVES[CountPathLevel];
 
         arrayWaves[0].DIFFICULTY_COUNT_COEFFICIENT = 2.0f;
         arrayWaves[0].DIFFICULTY_COUNT_COEFFICIENT_POW = 3.1f;
@@ -663,7 +663,7 @@ public class level30 : MonoBehaviour  {
         levelData.CountPathLevel = CountPathLevel;
 		// Allocated here, before any fillPath call. The second size, 4, is the lane count per
 		// route and matches the four iPointsNPathK arrays passed for each route.
-		levelData.PathMap = new LevelData.PATH_POINTS[CountPathLevel, 4];
+		levelData.PathMap = new LevelData.PATH_POINTS[CountPathLevel, MAX_ALTERNATIVE_PATH];
 
         // Throws if bytesGrid was left unassigned.
         levelData.bytesGrid = bytesGrid.bytes;
