@@ -221,7 +221,7 @@ public class level10 : MonoBehaviour {
 
 		// There are countWaves rows with two columns each. Column 0 repeats 1,0,0 after the
 		// opening 1,0,1,0,1,0 run, and column 1 is 1 for every wave. Every value is 0 or 1.
-		THE_WAVES_PATH = new int[countWaves,2];
+		THE_WAVES_PATH = new int[countWaves,CountPathLevel];
 		THE_WAVES_PATH[ 0,0]    = 1;
 		THE_WAVES_PATH[ 1,0]    = 0;
 		THE_WAVES_PATH[ 2,0]    = 1;
