@@ -171,9 +171,9 @@ public class level12 : MonoBehaviour {
         IsTowers = new int [MAX_COUNT_TOWERS] {4,4,4,4,4,4,4,4};
 
         // волны для каждой сложности
-        arrayWaves = new LevelData.THE_WAVES [3];
+        arrayWaves = new LevelData.THE_WAVES [CountPathLevel];
 
-        // Easy difficulty lists only 9 waves, while medium and hard list 25 and countWaves is 30.
+        // Route 0 lists only 9 waves, while routes 1 and 2 list 25 and countWaves is 30.
         // How waves beyond a list's end are handled is not shown here.
         arrayWaves [0].DIFFICULTY_COUNT_COEFFICIENT = 1.5f;
         arrayWaves [0].DIFFICULTY_COUNT_COEFFICIENT_POW = 2.3f;
@@ -247,9 +247,7 @@ public class level12 : MonoBehaviour {
         levelData.Leaderboards_ID_MEDIUM = Leaderboards_ID_MEDIUM;
         
         levelData.MapName = MapName;  // для вывода в панели выбор режима - название карты
-        // Set as a literal 3, not CountPathLevel. If the route count changes, this line, the
-        // PathMap size, the THE_WAVES_PATH width and the fillPath calls must all change together.
-        levelData.CountPathLevel = 3; // количество маршрутов перемещения юнитов
+        levelData.CountPathLevel = CountPathLevel; // количество маршрутов перемещения юнитов
 
         // Sized CountPathLevel by MAX_ALTERNATIVE_PATH, so fillPath can take route indices 0..2
         // and four alternative point lists per route.
