@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -189,9 +188,7 @@ public class level28 : MonoBehaviour
 		the_Wave.WAVES[5] = "19";
 		the_Wave.WAVES[6] = "20(1),21(0.01),21(0.01)";
 		the_Wave.WAVES[7] = "21(0.01),22(0.01)";
-		// This has the same effect as arrayWaves[0] = the_Wave. The destination index picks the
-		// route and must stay below CountPathLevel, or Array.Copy throws ArgumentException.
-		Array.Copy(new LevelData.THE_WAVES[] { the_Wave }, 0, arrayWaves, 0, 1);
+		arrayWaves[0] = the_Wave;
 
 		// path 1
 		the_Wave = new LevelData.THE_WAVES();
@@ -219,7 +216,7 @@ public class level28 : MonoBehaviour
 		the_Wave.WAVES[14] = "17";
 		the_Wave.WAVES[15] = "15(1),16";
 		the_Wave.WAVES[16] = "15";
-		Array.Copy(new LevelData.THE_WAVES[] { the_Wave }, 0, arrayWaves, 1, 1);
+		arrayWaves[1] = the_Wave;
 
 		// path 2
 		the_Wave = new LevelData.THE_WAVES();
@@ -246,7 +243,7 @@ public class level28 : MonoBehaviour
 		the_Wave.WAVES[14] = "14,15,17";
 		the_Wave.WAVES[15] = "17,26,27";
 		the_Wave.WAVES[16] = "29";
-		Array.Copy(new LevelData.THE_WAVES[] { the_Wave }, 0, arrayWaves, 2, 1);
+		arrayWaves[2] = the_Wave;
 
 		// path 3
 		the_Wave = new LevelData.THE_WAVES();
@@ -273,7 +270,7 @@ public class level28 : MonoBehaviour
 		the_Wave.WAVES[14] = "15";
 		the_Wave.WAVES[15] = "26";
 		the_Wave.WAVES[16] = "15";
-		Array.Copy(new LevelData.THE_WAVES[] { the_Wave }, 0, arrayWaves, 3, 1);
+		arrayWaves[3] = the_Wave;
 
 		// path 4
 		the_Wave = new LevelData.THE_WAVES();
@@ -297,7 +294,7 @@ public class level28 : MonoBehaviour
 		the_Wave.WAVES[10] = "15";
 		the_Wave.WAVES[11] = "17,16";
 		the_Wave.WAVES[12] = "25,28";
-		Array.Copy(new LevelData.THE_WAVES[] { the_Wave }, 0, arrayWaves, 4, 1);
+		arrayWaves[4] = the_Wave;
 
 		//-- таблица расписания волн юнитов с учетом путей
 
