@@ -36,8 +36,8 @@ public class level27 : MonoBehaviour {
 	public const String MapName = "Level 27";
 	/// <summary>
 	/// CountPathLevel sizes three things at once: the lanes in PathMap (filled for indices 0 to 2),
-	/// the difficulty entries in arrayWaves, and the columns of THE_WAVES_PATH. Changing it means
-	/// adding or removing a lane's four point arrays, a difficulty block and a column in every row.
+	/// the wave sets in arrayWaves, and the columns of THE_WAVES_PATH. Changing it means adding or
+	/// removing a lane's four point arrays, a wave set and a column in every row.
 	/// </summary>
 	public const int CountPathLevel = 3;		// Количество дорожек
 	/// <summary>
@@ -167,7 +167,7 @@ public class level27 : MonoBehaviour {
 
 		// Структуры с описанием волн
 		// Начало описания волн
-		arrayWaves = new LevelData.THE_WAVES[CountPathLevel];	// 0 - easy, 1-normal, 2-hard
+		arrayWaves = new LevelData.THE_WAVES[CountPathLevel];	// one per lane
 		// Настройка параметров расчетов волн
 		arrayWaves[0].DIFFICULTY_COUNT_COEFFICIENT=1.7f;
 		arrayWaves[0].DIFFICULTY_COUNT_COEFFICIENT_POW=2.3f;
@@ -175,7 +175,7 @@ public class level27 : MonoBehaviour {
 		arrayWaves[0].START_COUNT=20;
 		arrayWaves[0].START_INTERVAL=23;
 		// Each entry lists unit type ids separated by commas, some followed by a number in
-		// parentheses, as in "19(2),20(1)". Easy has 9 entries, while normal and hard have 21
+		// parentheses, as in "19(2),20(1)". Lane 0 has 9 entries, while lanes 1 and 2 have 21
 		// each.
 		arrayWaves[0].WAVES=new String[9];
 		arrayWaves[0].WAVES[0]="18";	// bisikleta
