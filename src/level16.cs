@@ -1,8 +1,10 @@
+using UnityEngine;
+
 /// <summary>
 /// Holds the fixed data for one stage and copies it into a LevelData in InitLevelData. Nothing is
 /// read from LevelData back into this component.
 /// </summary>
-public class level16 : UnityEngine.MonoBehaviour
+public class level16 : MonoBehaviour
 { 
 
 	private const int MAX_COUNT_UNITS = 30;
@@ -14,7 +16,7 @@ public class level16 : UnityEngine.MonoBehaviour
 	/// Assigned in the Inspector. InitAlternativePath reads .bytes from it, so leaving it empty
 	/// throws NullReferenceException during InitLevelData.
 	/// </summary>
-	public UnityEngine.TextAsset bytesGrid;
+	public TextAsset bytesGrid;
 	
 	public const int gameGlobalTimeMax = 79323;
 	
@@ -607,7 +609,7 @@ public class level16 : UnityEngine.MonoBehaviour
 		levelData.maxRandVelosity=maxRandVelosity;
 		
 		
-		levelData.shadowVector=new UnityEngine.Vector2(1f,1f);
+		levelData.shadowVector=new Vector2(1f,1f);
 	}
 	/// <summary>
 	/// Lays out the 5 × 4 = 20 lanes and hands over the grid bytes.
