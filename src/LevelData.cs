@@ -1180,7 +1180,7 @@ public class LevelData : MonoBehaviour
 				//RELATION_SPEED_INTERVAL
 				
 				COUNT_WAVE_SUM = 0;
-				float count_wave_sum_num = 0;
+				float typeCount = 0;
 				
 				for (int l = 0; l < MAX_COUNT_UNIT_TYPE_IN_WAVE; ++l)
 				{
@@ -1198,7 +1198,7 @@ public class LevelData : MonoBehaviour
 					// 5 and 18.
 					UnitInterval[j, l] = TINTERVAL[j] * COEFF[unitType - 1];
 					COUNT_WAVE_SUM += UnitInterval[j, l];
-					count_wave_sum_num++;
+					typeCount++;
 				}
 				
 				for (int l = 0; l < MAX_COUNT_UNIT_TYPE_IN_WAVE; ++l)
@@ -1211,7 +1211,7 @@ public class LevelData : MonoBehaviour
 					}
 					
 					
-					UnitInterval[j, l] = UnitInterval[j, l] / count_wave_sum_num * (UNIT_SPEED[unitType - 1] / MIN_SPEED);
+					UnitInterval[j, l] = UnitInterval[j, l] / typeCount * (UNIT_SPEED[unitType - 1] / MIN_SPEED);
 					UnitInterval[j, l] = Mathf.Floor(UnitInterval[j, l] + 0.5f);
 					
 					
